@@ -1,0 +1,100 @@
+using UnityEngine;
+
+public class GenkiHit : MonoBehaviour {
+	public GameObject hit;
+	public GameObject hit1;
+	public bool destroi;
+	
+	public virtual void Start () {
+	}
+
+	public virtual void Update () {
+	}
+
+	public virtual void OnTriggerEnter (Collider collision) {
+		if (collision.gameObject.name == "inimigoNave1(Clone)")
+		{
+			GameObject player = collision.gameObject;
+			enemi monster = (enemi)player.GetComponent(typeof(enemi));
+			monster.inimigovida -= 10;
+			Object.Instantiate(hit, transform.position, transform.rotation);
+			Object.Instantiate(hit1, transform.position, transform.rotation);
+			if (destroi)
+				Object.Destroy(gameObject);
+		}
+		if (collision.gameObject.name == "inimigoNave2(Clone)")
+		{
+			GameObject player = collision.gameObject;
+			enemi monster = (enemi)player.GetComponent(typeof(enemi));
+			monster.inimigovida -= 10;
+			Object.Instantiate(hit, transform.position, transform.rotation);
+			Object.Instantiate(hit1, transform.position, transform.rotation);
+			if (destroi)
+				Object.Destroy(gameObject);
+		}
+		if (collision.gameObject.name == "inimigoNave3(Clone)")
+		{
+			GameObject player = collision.gameObject;
+			enemi monster = (enemi)player.GetComponent(typeof(enemi));
+			monster.inimigovida -= 10;
+			Object.Instantiate(hit, transform.position, transform.rotation);
+			Object.Instantiate(hit1, transform.position, transform.rotation);
+			if (destroi)
+				Object.Destroy(gameObject);
+		}
+		if (collision.gameObject.name == "inimigoNave4(Clone)")
+		{
+			GameObject player = collision.gameObject;
+			enemi2 monster = (enemi2)player.GetComponent(typeof(enemi2));
+			monster.inimigovida -= 10;
+			Object.Instantiate(hit, transform.position, transform.rotation);
+			Object.Instantiate(hit1, transform.position, transform.rotation);
+			if (destroi)
+				Object.Destroy(gameObject);
+		}
+		if (collision.gameObject.name == "inimigoNave5(Clone)")
+		{
+			GameObject player = collision.gameObject;
+			enemi monster = (enemi)player.GetComponent(typeof(enemi));
+			monster.inimigovida -= 10;
+			Object.Instantiate(hit, transform.position, transform.rotation);
+			Object.Instantiate(hit1, transform.position, transform.rotation);
+			if (destroi)
+				Object.Destroy(gameObject);
+		}
+		if (collision.gameObject.name == "Inimigo1(Clone)")
+		{
+			GameObject player = collision.gameObject;
+			Enemi3 monster = (Enemi3)player.GetComponent(typeof(Enemi3));
+			monster.inimigovida -= 10;
+			Object.Instantiate(hit, transform.position, transform.rotation);
+			Object.Instantiate(hit1, transform.position, transform.rotation);
+			if (destroi)
+				Object.Destroy(gameObject);
+		}
+		if (collision.gameObject.name == "Inimigo2(Clone)")
+		{
+			GameObject player = collision.gameObject;
+			Enemi4 monster = (Enemi4)player.GetComponent(typeof(Enemi4));
+			monster.inimigovida -= 10;
+			Object.Instantiate(hit, transform.position, transform.rotation);
+			Object.Instantiate(hit1, transform.position, transform.rotation);
+			if (destroi)
+				Object.Destroy(gameObject);
+		}
+		if (collision.gameObject.name == "Inimigo3(Clone)")
+		{
+			GameObject player = collision.gameObject;
+			EnemiRed monster = (EnemiRed)player.GetComponent(typeof(EnemiRed));
+			monster.inimigovida -= 10;
+			Object.Instantiate(hit, transform.position, transform.rotation);
+			Object.Instantiate(hit1, transform.position, transform.rotation);
+			if (destroi)
+				Object.Destroy(gameObject);
+		}
+	}
+
+	public virtual void Main () {
+	}
+
+}

@@ -1,0 +1,282 @@
+using UnityEngine;
+using System.Collections;
+
+public class enemi : MonoBehaviour
+{
+public int inimigovida ;
+public bool podeatacar ;
+public int enemiesmortos ;
+public GameObject explosao ;
+public GameObject Kiblast ;
+public GameObject Attack ;
+public GameObject target ;
+public bool atacando ;
+
+public bool leghtchangeposition ; 
+public bool olharplayer ;
+public Vector3 ab ;
+
+public Transform Player ;
+public GameObject Playerr ;
+public Transform myTransform ;
+public float destinationDistance ;
+public Vector3 destinationPosition ;
+public float moveSpeed ;
+public float x ;
+public float xx ;
+public float z ;
+public Vector3 loc ;
+public bool ataque ;
+public bool attackanim ; 
+public bool ball ;
+public bool anadardirPlayer ; 
+public GameObject[] EspCoinPrefabs ;
+
+
+
+void Awake (){
+ animation["Nave_Voo"].layer = 1;
+ animation["Nave_Voo_001"].layer = 1;
+ Playerr= GameObject.FindGameObjectWithTag("Player");
+ Player = GameObject.FindGameObjectWithTag("Player").transform;
+ collider.enabled = false;
+StartCoroutine(active());
+}
+
+void Start () {
+ ab  = transform.position ;
+ ab.y = Playerr.transform.position.y + 0.01f ;
+ transform.position = ab ; 
+
+rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed;
+
+}
+void Update () {
+var tr = true ;
+
+enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
+if (leghtchangeposition == tr) {
+ 
+   rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed*1;
+   ball = false ;
+}
+if (olharplayer  ) {
+
+rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed *1;
+ball = false ;
+}
+if (atacando == tr) {
+	   moveSpeed = 1.5f ;
+}
+
+if (anadardirPlayer == tr) {
+	   moveSpeed = 5 ;
+	   animation.Stop();
+}
+
+
+
+if (attackanim == tr) moveSpeed = 0.1f ; 
+
+if(inimigovida==0){
+GameObject CoinPrefab = EspCoinPrefabs[Random.Range(0, EspCoinPrefabs.Length)];
+var explode =Instantiate(CoinPrefab, transform.position,  transform.rotation );
+
+MenosVida();
+Destroy(gameObject);
+}
+
+
+
+
+
+
+if(moveSpeed >= 1) animation.CrossFade("Nave_Voo");
+
+if(moveSpeed >= 1.5f) animation.CrossFade("Nave_Voo_001");
+
+
+
+
+
+
+z= rigidbody.velocity.z;
+if ( ball) {
+var an = rigidbody.velocity.normalized *moveSpeed*1;
+rigidbody.velocity = an ; }
+
+
+if (rigidbody.velocity == Vector3.zero) rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed*1;
+
+
+
+
+if(moveSpeed > 1.5f)moveSpeed =1.5f;
+
+
+if(Player)loc =Player.transform.position;
+
+
+destinationDistance = Vector3.Distance(destinationPosition, myTransform.position);
+
+
+if ((destinationDistance >= 20)) StartCoroutine(atacar());
+else  if ((destinationDistance <=20))  atacando = false ;
+
+
+if ((destinationDistance <=20)) animation.Stop();
+
+
+
+destinationPosition= loc;
+if(!object.Equals(Player, myTransform.position))
+		{
+Quaternion w = new Quaternion();
+w = Quaternion.LookRotation(Player.position - myTransform.position);
+
+
+		transform.rotation = Quaternion.LookRotation(rigidbody.velocity.normalized);
+		}
+
+}
+
+
+
+IEnumerator atacar (){
+
+ataque=true ; 
+
+
+yield return new WaitForSeconds(1);
+ataque =false;
+
+}
+
+void OnTriggerEnter (Collider hit) {
+StartCoroutine(andardirecaoplayer());
+Ignore();
+
+
+if(hit.name=="AreaNinjasMoverProPlayer")if(!podeatacar)StartCoroutine(KiBlast());
+
+
+}
+
+void OnCollisionEnter (Collision collision) {
+if(collision.gameObject.tag=="PlayersAtaqueColisor") {
+inimigovida=0;
+MenosVida();
+}
+
+ball = true ;
+moveSpeed += 1 ;
+
+if(collision.gameObject.tag=="Atena")  Debug.Log("MMMMMMMMMMMMMMMMMMMMMMMMMMAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAATTTTTTTTTTTTTTTTTTTTTTTTOOOOOOOOOOOOOOOOOOUuuuuuuuuuuuuuuu");
+
+
+if(collision.gameObject.tag=="Player") {
+ ball = true ;
+collision.transform.forward= transform.forward;
+  StartCoroutine(Hit());
+}
+if(collision.gameObject.name=="GroundedUp"){
+rigidbody.velocity = new Vector3(rigidbody.velocity.x, 0, -30);
+}
+
+
+if(collision.gameObject.name=="GroundedRight"){
+rigidbody.velocity = new Vector3(x, 0, rigidbody.velocity.z+10);
+}
+
+
+if(collision.gameObject.name=="GroundedLeft"){
+rigidbody.velocity = new Vector3(xx , 0, rigidbody.velocity.z+10);
+}
+
+if(collision.gameObject.name=="GroundedDown"){
+rigidbody.velocity = new Vector3(rigidbody.velocity.x, 0 , 30);
+}
+
+if(collision.gameObject.name=="Kiblast(Clone)"){
+rigidbody.velocity = collision.transform.forward*2;
+}
+
+}
+
+
+void Ignore(){
+
+}
+IEnumerator active(){
+
+
+yield return new WaitForSeconds(3);
+
+collider.enabled = true ;
+
+}
+
+
+IEnumerator Hit(){
+
+atacando=true;
+yield return new WaitForSeconds(5);
+
+atacando=false;
+
+
+
+}
+
+
+IEnumerator andardirecaoplayer(){
+anadardirPlayer=true;
+
+yield return new WaitForSeconds(0.5f);
+
+anadardirPlayer=false;
+
+
+}
+
+void OnDestroy(){
+
+
+}
+
+IEnumerator LGpos(){
+moveSpeed = 0.1f ;
+podeatacar=true;
+leghtchangeposition = true ;
+yield return new WaitForSeconds(0.5f);
+moveSpeed = 1.5f ;
+yield return new WaitForSeconds(0);
+
+leghtchangeposition = false ;
+podeatacar=false;
+}
+
+IEnumerator KiBlast (){
+
+attackanim=true; 
+olharplayer=true; 
+yield return new WaitForSeconds(1);
+var clone = (GameObject)Instantiate(Kiblast, target.transform.position, target.transform.rotation);
+clone.transform.position = target.transform.position ;
+clone.rigidbody.AddForce(clone.transform.forward*100);
+olharplayer=false; 
+yield return new WaitForSeconds(1);
+attackanim=false; 
+moveSpeed = 1.5f ;
+ball = true ; 
+
+
+}
+
+void MenosVida(){
+enemiesmortos++;
+PlayerPrefs.SetInt("inimigosmortos", enemiesmortos);
+
+
+}
+}

@@ -1,0 +1,119 @@
+using System;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class spawnenemy : UnityEngine.MonoBehaviour
+{
+	public int GameMode;
+
+	public UnityEngine.Transform[] spawnPoints;
+
+	public UnityEngine.GameObject[] enemyPrefabs;
+
+	public UnityEngine.GameObject[] enemyPrefabs2;
+
+	public int amountEnemies;
+
+	public float yieldTimeMin;
+
+	public float yieldTimeMax;
+
+	public int inimigosmortos;
+
+	public UnityEngine.Transform Mira;
+
+	public UnityEngine.GameObject[] enemies;
+
+	public int ac;
+
+	public int ac2;
+
+	public int aai;
+
+	public bool Spawnbool;
+
+	public bool Spawnbool2;
+
+	public spawnenemy()
+	{
+		this.amountEnemies = 20;
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Awake()
+	{
+	}
+
+	public virtual void FixedUpdate()
+	{
+		this.inimigosmortos = UnityEngine.PlayerPrefs.GetInt("inimigosmortos");
+		this.enemies = UnityEngine.GameObject.FindGameObjectsWithTag("Enemy");
+	}
+
+	public virtual void Update()
+	{
+		var verdadeiro = true;
+		var foo = 0;
+		for (; foo < ((System.Array)this.enemies).Length; foo++)
+		{
+			this.ac = foo;
+			if (foo == 0)
+			{
+				this.Spawnbool = true;
+			}
+		}
+		if (this.Spawnbool == verdadeiro && foo == 0)
+		{
+			this.StartCoroutine_Auto(this.Spawn());
+			this.Spawnbool = false;
+			UnityEngine.Debug.Log("IIIIIIIIIINNNNNNNNNNNNNNVVVVVVk");
+		}
+		var foo_2 = 0;
+		for (; foo_2 < ((System.Array)this.enemies).Length; foo_2++)
+		{
+			this.ac2 = foo_2;
+			if (foo_2 == this.aai)
+			{
+				this.Spawnbool2 = true;
+			}
+		}
+		if (this.Spawnbool2 == verdadeiro && foo_2 == this.aai)
+		{
+			this.Spawn2();
+			this.Spawnbool2 = false;
+			UnityEngine.Debug.Log("IIIIIIIIIINNNNNNNNNNNNNNVVVVVVk");
+		}
+	}
+
+	public virtual System.Collections.IEnumerator Spawn()
+	{
+		this.Spawnbool = false;
+		for (var a = 0; a < this.amountEnemies; a++)
+		{
+			yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(this.yieldTimeMin, this.yieldTimeMax));
+			var prefab = this.enemyPrefabs[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(this.enemyPrefabs))];
+			var spawnPoint = this.spawnPoints[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(this.spawnPoints))];
+			UnityEngine.Object.Instantiate(prefab, spawnPoint.position, this.Mira.rotation);
+		}
+	}
+
+	public virtual void Spawn2()
+	{
+		UnityEngine.Debug.Log("AA12");
+		this.Spawnbool = false;
+		for (var a = 0; a < this.amountEnemies - this.aai; a++)
+		{
+			var prefab = this.enemyPrefabs[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(this.enemyPrefabs))];
+			var spawnPoint = this.spawnPoints[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(this.spawnPoints))];
+			UnityEngine.Object.Instantiate(prefab, spawnPoint.position, Mira.rotation);
+			UnityEngine.Debug.Log("AA1");
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using Boo.Lang.Runtime;
+
+[System.Serializable]
+public class text : UnityEngine.MonoBehaviour
+{
+  public text()
+  {
+  }
+
+  public virtual void Start()
+  {
+  }
+
+  public virtual void Update()
+  {
+  }
+
+  public virtual void Main()
+  {
+  }
+}
