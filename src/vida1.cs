@@ -106,6 +106,11 @@ public class vida1 : UnityEngine.MonoBehaviour
 		}
 	}
 
+	public virtual void addcoracao(int n)
+	{
+		this.vida += n;
+	}
+
 	public virtual void Main()
 	{
 	}

@@ -4,7 +4,7 @@ using Boo.Lang.Runtime;
 [System.Serializable]
 public class vidat : UnityEngine.MonoBehaviour
 {
-	public Vidacoracao vidac;
+	public vida1 vidac;
 
 	public vidat()
 	{

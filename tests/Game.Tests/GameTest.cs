@@ -1,0 +1,71 @@
+// The shared set-up: a fresh scene and PlayerPrefs file per test, and the few helpers that build
+// objects and play input through the stand-in's frame loop.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class GameTest
+{
+    protected readonly List<string> Loaded = new List<string>();
+
+    protected GameTest()
+    {
+        Host.Reset();
+        Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"));
+        Host.SceneBuilder = Loaded.Add;
+    }
+
+    protected static T Make<T>(string name = "obj") where T : Component, new()
+    {
+        return new GameObject(name).AddComponent<T>();
+    }
+
+    // A GUITexture covering the pixel rectangle (x, y, w, h), origin bottom-left.
+    protected static GUITexture Gui(string name, float x, float y, float w = 50, float h = 50)
+    {
+        GUITexture t = Make<GUITexture>(name);
+        t.pixelInset = new Rect(x, y, w, h);
+        return t;
+    }
+
+    protected static GameObject Prefab(string name, params Type[] components)
+    {
+        var g = new GameObject(name);
+        foreach (Type t in components) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(g, null);
+        g.active = false;
+        return g;
+    }
+
+    protected static void Frames(int n = 1)
+    {
+        for (int i = 0; i < n; i++) Host.Step();
+    }
+
+    protected static void Click(float x, float y)
+    {
+        Host.MousePosition = new Vector3(x, y, 0);
+        Host.MouseHeld = true;
+        Host.Step();
+        Host.MouseHeld = false;
+        Host.Step();
+    }
+
+    protected static void Press(string button)
+    {
+        Host.Buttons.Add(button);
+        Host.Step();
+        Host.Buttons.Remove(button);
+        Host.Step();
+    }
+
+    protected static void Tap(float x, float y)
+    {
+        Host.Touches.Add(new Vector2(x, y));
+        Host.Step();
+        Host.Touches.Clear();
+        Host.Step();
+    }
+}
