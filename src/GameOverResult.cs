@@ -11,7 +11,7 @@ public class GameOverResult : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-		result = PlayerPrefs.GetInt("enemiesmortos");
+		result = PlayerPrefs.GetInt("inimigosmortos");
 		resulttext.text = result.ToString ("0");
 		if (result > MaxResult)
 		{

@@ -16,8 +16,8 @@ public class Score : MonoBehaviour
 	
 	public virtual void  Start (){
 	//  Aqui est o incio da varivel de inimogos mortos dessa fase, 
-		inimigosmortos = PlayerPrefs.GetInt("enemiesmortos"); 
-		// isso significa (mostrar a contagem de inimigos mortos, a partir da varivel enemiesmortos)
+		inimigosmortos = PlayerPrefs.GetInt("inimigosmortos"); 
+		// isso significa (mostrar a contagem de inimigos mortos, a partir da varivel inimigosmortos)
 		 Highinimigosmortos = PlayerPrefs.GetInt("High"); 
 		// esta linha pega o maior score salvo
 		

@@ -24,6 +24,9 @@ namespace UnityEngine
 
         static List<Vector2> touchesBefore = new List<Vector2>();
 
+        // The PlayerPrefs as they stand.
+        public static IDictionary<string, int> Prefs { get { return PlayerPrefs.Values; } }
+
         // The scene's live objects.
         public static List<GameObject> Objects { get { return Scene.objects.FindAll(g => g.Live); } }
 
