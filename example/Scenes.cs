@@ -51,7 +51,7 @@ public static class Scenes
     }
 
     // An inactive object: a prefab, never updated or found, copied by Instantiate.
-    static GameObject Prefab(string name, string tag = "Untagged", int layer = 0, float radius = 0, bool trigger = false)
+    public static GameObject Prefab(string name, string tag = "Untagged", int layer = 0, float radius = 0, bool trigger = false)
     {
         var g = new GameObject(name) { tag = tag, layer = layer };
         g.active = false;
@@ -117,41 +117,8 @@ public static class Scenes
     static void Dragon()
     {
         Add<ignore>("ignore");
-        GUITexture ring = Gui("LimiteAnalogico", 0, 0, 0, 0);
-        ring.transform.position = new Vector3(0.5f, 0.5f, 0);
-        GUITexture knob = Gui("analogico", 0, 0, 0, 0);
-        knob.transform.position = ring.transform.position;
-        funcaoAnalogico stick = Add<funcaoAnalogico>(ring.gameObject);
-        stick.Analogico = knob.transform;
-        stick.Proporcao = 20;
-        stick.Margem = 5;
-        for (int i = 1; i <= 4; i++)
-            Add<scalegui>(Gui("Botao" + i, 780 - 90 * i, 20, 0, 0).gameObject).Proporcao = 10;
-        Gui("AreaDeToque", 0, 0, 400, 300);
-
-        GameObject hit = Prefab("Hit"), hit1 = Prefab("Hit1");
-        GameObject blast = Prefab("Kiblast", "Untagged", 10, 0.5f);
-        Kiblast kiblast = Add<Kiblast>(blast);
-        kiblast.hit = hit;
-        kiblast.hit1 = hit1;
-        kiblast.destroi = true;
-        GameObject punch = Prefab("Punch", "Untagged", 10, 1.5f);
-        Soco soco = Add<Soco>(punch);
-        soco.hit = hit;
-        soco.hit1 = hit1;
-        soco.destroi = true;
-        GameObject special = Prefab("Special", "Untagged", 10, 4, true);
-        GenkiHit genki = Add<GenkiHit>(special);
-        genki.hit = hit;
-        genki.hit1 = hit1;
-        GameObject charge = Prefab("Charge");
-        Add<parentiador>(charge);
-        GameObject aura = Prefab("Aura");
-        Add<parentiador>(aura).rot = true;
-        Add<Renderer>(aura);
-        Add<Changecolor>(aura);
-        GameObject[] attacks = { blast, punch, special, charge, aura, Prefab("Effect") };
-
+        Joystick();
+        GameObject[] attacks = PlayerAttacks();
         spawnplayer spawner = Add<spawnplayer>("spawnplayer");
         spawner.playerPrefabs = new GameObject[]
         {
@@ -168,13 +135,9 @@ public static class Scenes
         sense.isTrigger = true;
         Add<parentiador>(area);
 
+        GameObject enemyBlast = EnemyBlast();
         GameObject enemyHit = Prefab("EnemyHit");
-        GameObject enemyBlast = Prefab("EnemyBlast", "Untagged", 11, 0.5f);
-        Add<KiblastEnemi>(enemyBlast).hit = enemyHit;
-        Add<Rise>(enemyBlast);
-        GameObject coin = Prefab("Coin", "Untagged", 12, 1);
-        Add<rotateobjct>(coin).yrot = 90;
-        GameObject[] prizes = { coin, Prefab("HeartObj", "Untagged", 12, 1), Prefab("PowerUp", "Untagged", 12, 1) };
+        GameObject[] prizes = Prizes();
         GameObject rise = Prefab("RiseAttack", "Untagged", 11, 2, true);
         Add<Rise>(rise);
         Add<ImpactWave>(rise).hit = enemyHit;
@@ -250,6 +213,68 @@ public static class Scenes
         over.gameoverObj.active = false;
     }
 
+    // The joystick ring and knob, the four buttons and the touch area, found by name.
+    public static void Joystick()
+    {
+        GUITexture ring = Gui("LimiteAnalogico", 0, 0, 0, 0);
+        ring.transform.position = new Vector3(0.5f, 0.5f, 0);
+        GUITexture knob = Gui("analogico", 0, 0, 0, 0);
+        knob.transform.position = ring.transform.position;
+        funcaoAnalogico stick = Add<funcaoAnalogico>(ring.gameObject);
+        stick.Analogico = knob.transform;
+        stick.Proporcao = 20;
+        stick.Margem = 5;
+        for (int i = 1; i <= 4; i++)
+            Add<scalegui>(Gui("Botao" + i, 780 - 90 * i, 20, 0, 0).gameObject).Proporcao = 10;
+        Gui("AreaDeToque", 0, 0, 400, 300);
+
+    }
+
+    // The fighters' shared attacks: blast, punch, special, charge, aura and a plain effect.
+    public static GameObject[] PlayerAttacks()
+    {
+        GameObject hit = Prefab("Hit"), hit1 = Prefab("Hit1");
+        GameObject blast = Prefab("Kiblast", "Untagged", 10, 0.5f);
+        Kiblast kiblast = Add<Kiblast>(blast);
+        kiblast.hit = hit;
+        kiblast.hit1 = hit1;
+        kiblast.destroi = true;
+        GameObject punch = Prefab("Punch", "Untagged", 10, 1.5f);
+        Soco soco = Add<Soco>(punch);
+        soco.hit = hit;
+        soco.hit1 = hit1;
+        soco.destroi = true;
+        GameObject special = Prefab("Special", "Untagged", 10, 4, true);
+        GenkiHit genki = Add<GenkiHit>(special);
+        genki.hit = hit;
+        genki.hit1 = hit1;
+        GameObject charge = Prefab("Charge");
+        Add<parentiador>(charge);
+        GameObject aura = Prefab("Aura");
+        Add<parentiador>(aura).rot = true;
+        Add<Renderer>(aura);
+        Add<Changecolor>(aura);
+        return new[] { blast, punch, special, charge, aura, Prefab("Effect") };
+    }
+
+    // The enemies' blast; Enemi4 also expects a Rise on it.
+    public static GameObject EnemyBlast()
+    {
+        GameObject enemyHit = Prefab("EnemyHit");
+        GameObject enemyBlast = Prefab("EnemyBlast", "Untagged", 11, 0.5f);
+        Add<KiblastEnemi>(enemyBlast).hit = enemyHit;
+        Add<Rise>(enemyBlast);
+        return enemyBlast;
+    }
+
+    // What a killed enemy drops.
+    public static GameObject[] Prizes()
+    {
+        GameObject coin = Prefab("Coin", "Untagged", 12, 1);
+        Add<rotateobjct>(coin).yrot = 90;
+        return new[] { coin, Prefab("HeartObj", "Untagged", 12, 1), Prefab("PowerUp", "Untagged", 12, 1) };
+    }
+
     static void Wall(string name, float x, float z)
     {
         GameObject wall = new GameObject(name);
@@ -259,7 +284,7 @@ public static class Scenes
 
     // A fighter prefab: the joystick and button scripts find the HUD by name; its attacks are the
     // shared prefabs; the spawn point of its blasts is the fighter itself.
-    static GameObject Fighter<T>(string name, GameObject[] attacks, Color colour) where T : MonoBehaviour, new()
+    public static GameObject Fighter<T>(string name, GameObject[] attacks, Color colour) where T : MonoBehaviour, new()
     {
         GameObject g = Prefab(name, "Player", 8, 1);
         Add<Animation>(g);
@@ -287,7 +312,7 @@ public static class Scenes
     }
 
     // An enemy prefab: it fires from itself and drops one of the prizes when its life reaches 0.
-    static GameObject Enemy<T>(string name, GameObject blast, GameObject[] prizes) where T : MonoBehaviour, new()
+    public static GameObject Enemy<T>(string name, GameObject blast, GameObject[] prizes) where T : MonoBehaviour, new()
     {
         GameObject g = Prefab(name, "Enemy", 9, 1);
         Add<Animation>(g);

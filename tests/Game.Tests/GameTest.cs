@@ -31,12 +31,18 @@ public abstract class GameTest
         return t;
     }
 
-    protected static GameObject Prefab(string name, params Type[] components)
+    protected static GameObject Spawn(GameObject prefab, Vector3 at)
     {
-        var g = new GameObject(name);
-        foreach (Type t in components) typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(t).Invoke(g, null);
-        g.active = false;
-        return g;
+        return (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity);
+    }
+
+    // The arena's fighter of type T, its joystick and buttons, started.
+    protected static T Fighter<T>(string name) where T : MonoBehaviour, new()
+    {
+        Scenes.Joystick();
+        T fighter = Spawn(Scenes.Fighter<T>(name, Scenes.PlayerAttacks(), new Color(1, 0, 0, 1)), Vector3.zero).GetComponent<T>();
+        Frames(2);
+        return fighter;
     }
 
     protected static void Frames(int n = 1)

@@ -11,7 +11,7 @@ public class HudTests : GameTest
         row.vida = 3;
         row.textura = new Texture { name = "empty" };
         row.textura1 = new Texture { name = "full" };
-        row.coracaoprefab = Prefab("heart", typeof(GUITexture)).GetComponent<GUITexture>();
+        row.coracaoprefab = Scenes.Prefab("heart").AddComponent<GUITexture>();
         Make<vidat>().vidac = row;
         Frames(2);
         // "Add Mais coracao" sits at (533, 200) in GUI space, "menos vida" 80 pixels below.

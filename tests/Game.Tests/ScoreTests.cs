@@ -1,0 +1,39 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class ScoreTests : GameTest
+{
+    [Fact]
+    public void Job45_ScoreShowsTheHighScoreAndAHigherKillCountBecomesIt()
+    {
+        PlayerPrefs.SetInt("High", 5);
+        PlayerPrefs.SetInt("inimigosmortos", 8);
+        Score score = Make<Score>();
+        score.Highinimigosmortoscontador = Make<GUIText>();
+        Frames();
+        Assert.Equal("5", score.Highinimigosmortoscontador.text);
+        Assert.Equal(8, PlayerPrefs.GetInt("High"));
+    }
+
+    [Fact]
+    public void Job49_GameOverResultsShowTheRunAndSaveABetterRecord()
+    {
+        PlayerPrefs.SetInt("High", 5);
+        PlayerPrefs.SetInt("inimigosmortos", 7);
+        GameObject screen = new GameObject("GameOverObj");
+        GameOverResult result = screen.AddComponent<GameOverResult>();
+        result.resulttext = Make<GUIText>();
+        result.NewRecord = Make<GUITexture>("NewRecord");
+        GameOverRecordResult record = screen.AddComponent<GameOverRecordResult>();
+        record.inimigosmortoscontador = Make<GUIText>();
+        record.Highinimigosmortoscontador = Make<GUIText>();
+        Frames();
+        Assert.Equal("7", result.resulttext.text);
+        Assert.True(result.NewRecord.active);
+        Assert.Equal("7", record.inimigosmortoscontador.text);
+        Assert.Equal("5", record.Highinimigosmortoscontador.text);
+        Assert.Equal(7, PlayerPrefs.GetInt("High"));
+        Assert.Contains("High=7", File.ReadAllLines(System.Environment.GetEnvironmentVariable("PLAYERPREFS")));
+    }
+}
