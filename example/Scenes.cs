@@ -131,7 +131,7 @@ public static class Scenes
         };
         GameObject area = new GameObject("AreaNinjasMoverProPlayer");
         SphereCollider sense = Add<SphereCollider>(area);
-        sense.radius = 8;
+        sense.radius = 15;
         sense.isTrigger = true;
         Add<parentiador>(area);
 
@@ -171,10 +171,10 @@ public static class Scenes
         waves.aai = 2;
         waves.Spawnbool = true;
 
-        Wall("GroundedUp", 0, 45);
-        Wall("GroundedDown", 0, -45);
-        Wall("GroundedLeft", -45, 0);
-        Wall("GroundedRight", 45, 0);
+        Wall("GroundedUp", 0, 1);
+        Wall("GroundedDown", 0, -1);
+        Wall("GroundedLeft", -1, 0);
+        Wall("GroundedRight", 1, 0);
 
         vida2 hearts = Add<vida2>("vida2");
         hearts.Quantcoracao = 3;
@@ -248,6 +248,7 @@ public static class Scenes
         GenkiHit genki = Add<GenkiHit>(special);
         genki.hit = hit;
         genki.hit1 = hit1;
+        genki.destroi = true;
         GameObject charge = Prefab("Charge");
         Add<parentiador>(charge);
         GameObject aura = Prefab("Aura");
@@ -275,11 +276,12 @@ public static class Scenes
         return new[] { coin, Prefab("HeartObj", "Untagged", 12, 1), Prefab("PowerUp", "Untagged", 12, 1) };
     }
 
+    // A wall 30 units from the centre on the side (x, z): a sphere so large that it is flat there.
     static void Wall(string name, float x, float z)
     {
         GameObject wall = new GameObject(name);
-        wall.transform.position = new Vector3(x, 0, z);
-        Add<SphereCollider>(wall).radius = 25;
+        wall.transform.position = new Vector3(x, 0, z) * 1030;
+        Add<SphereCollider>(wall).radius = 1000;
     }
 
     // A fighter prefab: the joystick and button scripts find the HUD by name; its attacks are the
@@ -317,7 +319,7 @@ public static class Scenes
         GameObject g = Prefab(name, "Enemy", 9, 1);
         Add<Animation>(g);
         dynamic e = Add<T>(g);
-        e.inimigovida = 20;
+        e.inimigovida = 10;
         e.moveSpeed = 1.5f;
         e.x = -10;
         e.xx = 10;

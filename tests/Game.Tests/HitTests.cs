@@ -27,7 +27,7 @@ public class HitTests : GameTest
         GameObject blast = Spawn(Scenes.PlayerAttacks()[0], enemy.transform.position - new Vector3(0, 0, 3));
         blast.rigidbody.velocity = new Vector3(0, 0, 30);
         Frames(10);
-        Assert.Equal(10, enemy.GetComponent<enemi>().inimigovida);
+        Assert.Equal(0, enemy.GetComponent<enemi>().inimigovida);
         Assert.NotNull(GameObject.Find("Hit(Clone)"));
         Assert.NotNull(GameObject.Find("Hit1(Clone)"));
         Assert.Null(GameObject.Find("Kiblast(Clone)"));
