@@ -23,11 +23,12 @@ public class HitTests : GameTest
     {
         new GameObject("player").tag = "Player";
         GameObject enemy = Spawn(Scenes.Enemy<enemi>("inimigoNave1", Scenes.EnemyBlast(), Scenes.Prizes()), new Vector3(0, 0, 10));
+        enemy.GetComponent<enemi>().inimigovida = 20;
         Host.Run(3.1f);
         GameObject blast = Spawn(Scenes.PlayerAttacks()[0], enemy.transform.position - new Vector3(0, 0, 3));
         blast.rigidbody.velocity = new Vector3(0, 0, 30);
         Frames(10);
-        Assert.Equal(0, enemy.GetComponent<enemi>().inimigovida);
+        Assert.Equal(10, enemy.GetComponent<enemi>().inimigovida);
         Assert.NotNull(GameObject.Find("Hit(Clone)"));
         Assert.NotNull(GameObject.Find("Hit1(Clone)"));
         Assert.Null(GameObject.Find("Kiblast(Clone)"));
