@@ -69,7 +69,7 @@ namespace UnityEngine
                 foreach (GameObject g in Scene.objects.ToArray()) Scene.DestroyNow(g);
                 SceneBuilder?.Invoke(level);
             }
-            Input.mouseBefore = MouseHeld;
+            Input.mouseBefore = Input.MouseNow;
             Input.buttonsBefore = new HashSet<string>(Buttons);
             touchesBefore = new List<Vector2>(Touches);
         }

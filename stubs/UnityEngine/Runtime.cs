@@ -27,9 +27,11 @@ namespace UnityEngine
         internal static bool mouseBefore;
         internal static Touch[] touchList = new Touch[0];
 
-        public static Vector3 mousePosition { get { return Host.MousePosition; } }
-        public static bool GetMouseButton(int button) { return button == 0 && Host.MouseHeld; }
+        // As on a device, a held touch also stands for the left button, at the first touch.
+        public static Vector3 mousePosition { get { return Host.MouseHeld || Host.Touches.Count == 0 ? Host.MousePosition : (Vector3)Host.Touches[0]; } }
+        public static bool GetMouseButton(int button) { return button == 0 && MouseNow; }
         public static bool GetMouseButtonDown(int button) { return GetMouseButton(button) && !mouseBefore; }
+        internal static bool MouseNow { get { return Host.MouseHeld || Host.Touches.Count > 0; } }
         public static bool GetButton(string name) { return Host.Buttons.Contains(name); }
         public static bool GetButtonDown(string name) { return GetButton(name) && !buttonsBefore.Contains(name); }
         public static bool GetKey(KeyCode key) { return Host.Keys.Contains(key); }

@@ -10,12 +10,14 @@ using UnityEngine;
 public abstract class GameTest
 {
     protected readonly List<string> Loaded = new List<string>();
+    protected readonly StringWriter Output = new StringWriter();
 
     protected GameTest()
     {
         Host.Reset();
         Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"));
         Host.SceneBuilder = Loaded.Add;
+        Console.SetOut(Output);
     }
 
     protected static T Make<T>(string name = "obj") where T : Component, new()
