@@ -32,4 +32,121 @@ public class MenuTests : GameTest
         Click(120, 120);
         Assert.Equal(new[] { "SelectCharacter" }, Loaded);
     }
+
+    [Fact]
+    public void Job03_SocialIconsOpenTheirAddressesAndPauseStopsTime()
+    {
+        Scenes.Build("Menu");
+        Frames();
+        Tap(500, 30);
+        Assert.DoesNotContain("OpenURL", Output.ToString());
+        Tap(30, 30);
+        Assert.Contains("OpenURL: https://www.youtube.com/", Output.ToString());
+        Social social = GameObject.Find("Social").GetComponent<Social>();
+        social.OnApplicationPause(true);
+        Assert.Equal(0, Time.timeScale);
+        social.OnApplicationPause(false);
+        Assert.Equal(1, Time.timeScale);
+    }
+
+    [Fact]
+    public void Job04_FadeGoesFromOneToZeroAndBackOut()
+    {
+        Fade fade = Make<Fade>();
+        fade.guia = fade.gameObject.AddComponent<GUITexture>();
+        fade.fadeTim = 1;
+        fade.FOut = true;
+        fade.InicFadeOut = 2;
+        Host.Run(0.5f);
+        Assert.InRange(fade.guia.color.a, 0.45f, 0.55f);
+        Host.Run(1);
+        Assert.True(fade.guia.color.a <= 0);
+        Host.Run(1);
+        Assert.InRange(fade.guia.color.a, 0.45f, 0.55f);
+        Host.Run(1);
+        Assert.True(fade.guia.color.a >= 1);
+    }
+
+    [Fact]
+    public void Job05_PickingAFighterMovesTheCameraShowsItAndSavesItOnlyWhenUnlocked()
+    {
+        PlayerPrefs.SetInt("PlayerLocked4", 1);
+        Scenes.Build("SelectCharacter");
+        Selectcharacter select = GameObject.Find("Selectcharacter").GetComponent<Selectcharacter>();
+        Frames();
+        Click(400, 350);
+        Assert.Equal(3, PlayerPrefs.GetInt("PlayerSelecClick"));
+        Assert.Equal(1, PlayerPrefs.GetInt("PlayerSelecionado"));
+        Assert.Equal(0, PlayerPrefs.GetInt("PlayerLocked3"));
+        Assert.True(select.cam.transform.position == select.area[3].transform.position);
+        for (int i = 1; i <= 5; i++) Assert.Equal(i == 3, select.CharSelecionado[i].active);
+        Click(550, 350);
+        Assert.Equal(4, PlayerPrefs.GetInt("PlayerSelecionado"));
+        Assert.True(select.CharSelecionado[4].active);
+    }
+
+    [Fact]
+    public void Job06_SelectScreenBackLoadsMenuAndPlayLoadsTheArena()
+    {
+        Scenes.Build("SelectCharacter");
+        Click(60, 35);
+        Scenes.Build("SelectCharacter");
+        Click(740, 35);
+        Assert.Equal(new[] { "Menu", "dragon" }, Loaded);
+    }
+
+    [Fact]
+    public void Job07_TheFighterPanelSlidesOutAndBackSwitchingTheIndicator()
+    {
+        Scenes.Build("SelectCharacter");
+        CharacterSelect panel = GameObject.Find("CharacterSelect").GetComponent<CharacterSelect>();
+        Click(765, 225);
+        Host.Run(1.2f);
+        Assert.Equal(-1, panel.characArarea.transform.position.x);
+        Assert.Equal("indicadorback", panel.indicador.texture.name);
+        Click(765, 225);
+        Host.Run(1.2f);
+        Assert.Equal(0, panel.characArarea.transform.position.x);
+        Assert.Equal("indicadornormal", panel.indicador.texture.name);
+    }
+
+    [Fact]
+    public void Job08_TheFighterModelPlaysItsIdlePose()
+    {
+        charcMenu model = Make<charcMenu>();
+        model.gameObject.AddComponent<Animation>();
+        Frames();
+        Assert.True(model.animation.IsPlaying("voo_parado"));
+    }
+
+    [Fact]
+    public void Job09_LevelLabelShowsTheSelectedFightersLevel()
+    {
+        string[] keys = { "", "LevelTrey", "LevelFu", "LevelOzin", "LevelKami", "LevelHan" };
+        for (int i = 1; i <= 5; i++)
+        {
+            PlayerPrefs.SetInt(keys[i], 10 + i);
+            PlayerPrefs.SetInt("PlayerSelecionado", i);
+            LevelText label = Make<LevelText>();
+            label.lvltext = Make<GUIText>();
+            Frames();
+            Assert.Equal((10 + i).ToString(), label.lvltext.text);
+        }
+    }
+
+    [Fact]
+    public void Job10_CoinCountersShowTheSavedMoney()
+    {
+        PlayerPrefs.SetInt("Dinheiro", 12);
+        PlayerPrefs.SetInt("DinheiroCube", 4);
+        contadorsedinheiro one = Make<contadorsedinheiro>();
+        one.CoinText = Make<GUIText>();
+        contadorsedinheiro1 two = Make<contadorsedinheiro1>();
+        two.CoinText = Make<GUIText>();
+        two.CubeText = Make<GUIText>();
+        Frames();
+        Assert.Equal("12", one.CoinText.text);
+        Assert.Equal("12", two.CoinText.text);
+        Assert.Equal("4", two.CubeText.text);
+    }
 }
