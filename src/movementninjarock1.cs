@@ -135,9 +135,7 @@ public void Update()//O update que controla toda a movimentação, quando ele va
 
     if(inimigovida <= 0)
 	{
-		GameObject explosionRotationRandom = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
-			
-			Instantiate(explosionRotationRandom, new Vector3(transform.position.x, 7, transform.position.z), Quaternion.Euler(0, 0, 0));
+		MenosVida();
 		Destroy(gameObject);
 	}
 
