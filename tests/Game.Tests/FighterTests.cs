@@ -34,4 +34,104 @@ public class FighterTests : GameTest
     [Fact] public void Job14_TrunksPlays() { Plays<Trunks>("Trunks"); }
     [Fact] public void Job15_BuuPlays() { Plays<Buu>("Buu"); }
     [Fact] public void Job16_PikkonPlays() { Plays<Pikkon>("Pikkon"); }
+
+    [Fact]
+    public void EnergyGatesEachAttack()
+    {
+        Goku goku = Fighter<Goku>("Goku");
+        goku.energia = 8;
+        Press("Investida");
+        Assert.False(goku.Dash);
+        goku.energia = 18;
+        Press("Fire3");
+        Assert.False(goku.kame);
+        goku.energia = 50;
+        Press("Fire2");
+        Assert.False(goku.kiexp);
+        Press("Fire3");
+        Assert.True(goku.kame);
+        Host.Run(0.2f);
+        Assert.InRange(goku.energia, 35, 37);
+        Press("Investida");
+        Host.Run(0.2f);
+        Assert.NotNull(GameObject.Find("Punch(Clone)"));
+        Assert.InRange(goku.energia, 15, 18);
+    }
+
+    [Fact]
+    public void AFullChargeTransformsAndTheCannonThenReplacesTheSpecial()
+    {
+        Goku goku = Fighter<Goku>("Goku");
+        Host.Run(1);
+        Host.Buttons.Add("Fire1");
+        Host.Run(1);
+        Assert.True(goku.charge);
+        Assert.NotNull(GameObject.Find("Charge(Clone)"));
+        Assert.False(goku.transforme);
+        Host.Run(10);
+        Host.Buttons.Clear();
+        Frames(2);
+        Assert.True(goku.transforme);
+        Assert.NotNull(GameObject.Find("Aura(Clone)"));
+        Assert.Null(GameObject.Find("Charge(Clone)"));
+        Press("Fire2");
+        Assert.True(goku.investida);
+        Assert.False(goku.kiexp);
+        Host.Run(10);
+        Assert.False(goku.transforme);
+    }
+
+    [Fact]
+    public void PowerUpTransformsAndHeartsAddLifeUpToFive()
+    {
+        Goku goku = Fighter<Goku>("Goku");
+        Spawn(Scenes.Prizes()[2], Vector3.zero);
+        Frames(2);
+        Assert.True(goku.transforme);
+        Assert.Null(GameObject.Find("PowerUp(Clone)"));
+        for (int i = 0; i < 3; i++)
+        {
+            Spawn(Scenes.Prizes()[1], Vector3.zero);
+            Frames(2);
+        }
+        Assert.Equal(5, goku.vida);
+        Assert.Equal(3, goku.coinsound.timesPlayed);
+    }
+
+    [Fact]
+    public void KillsGiveExperienceAndMoreThanThirtyALevelUpToLevelHundred()
+    {
+        PlayerPrefs.SetInt("levelExpKami", 30);
+        PlayerPrefs.SetInt("LevelKami", 4);
+        Goku goku = Fighter<Goku>("Goku");
+        PlayerPrefs.SetInt("inimigosmortos", 1);
+        Frames(2);
+        Assert.Equal(5, PlayerPrefs.GetInt("LevelKami"));
+        Assert.Equal(0, PlayerPrefs.GetInt("levelExpKami"));
+        PlayerPrefs.SetInt("inimigosmortos", 2);
+        Frames(2);
+        Assert.Equal(1, PlayerPrefs.GetInt("levelExpKami"));
+        PlayerPrefs.SetInt("LevelKami", 101);
+        Frames();
+        Assert.Equal(100, PlayerPrefs.GetInt("LevelKami"));
+    }
+
+    [Fact]
+    public void InTouchModeTheAreaSteersAndBotao1FiresABlast()
+    {
+        Scenes.Joystick();
+        GameObject prefab = Scenes.Fighter<Vegeta>("Vegeta", Scenes.PlayerAttacks(), new Color());
+        prefab.GetComponent<Vegeta>().Mouse = false;
+        Vegeta vegeta = Spawn(prefab, Vector3.zero).GetComponent<Vegeta>();
+        Host.Run(1.1f);
+        Host.Touches.Add(new Vector2(300, 144));
+        Host.Run(0.5f);
+        Host.Touches.Clear();
+        Frames();
+        Assert.True(vegeta.transform.position.x > 1);
+        Tap(730, 60);
+        Assert.True(vegeta.kame);
+        Host.Run(1.2f);
+        Assert.NotNull(GameObject.Find("Kiblast(Clone)"));
+    }
 }
