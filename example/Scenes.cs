@@ -327,7 +327,7 @@ public static class Scenes
         e.myTransform = g.transform;
         e.Kiblast = blast;
         e.EspCoinPrefabs = prizes;
-        e.explosao = e.Attack = blast;
+        e.explosao = Prefab("Explosion");
         return g;
     }
 }
