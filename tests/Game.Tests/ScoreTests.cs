@@ -36,4 +36,23 @@ public class ScoreTests : GameTest
         Assert.Equal(7, PlayerPrefs.GetInt("High"));
         Assert.Contains("High=7", File.ReadAllLines(System.Environment.GetEnvironmentVariable("PLAYERPREFS")));
     }
+
+    [Fact]
+    public void ARunBelowTheRecordKeepsItAndHidesNewRecord()
+    {
+        PlayerPrefs.SetInt("High", 9);
+        PlayerPrefs.SetInt("inimigosmortos", 4);
+        Score score = Make<Score>();
+        score.Highinimigosmortoscontador = Make<GUIText>();
+        GameOverResult result = Make<GameOverResult>();
+        result.resulttext = Make<GUIText>();
+        result.NewRecord = Make<GUITexture>("NewRecord");
+        GameOverRecordResult record = Make<GameOverRecordResult>();
+        record.inimigosmortoscontador = Make<GUIText>();
+        record.Highinimigosmortoscontador = Make<GUIText>();
+        Frames();
+        Assert.False(result.NewRecord.active);
+        Assert.Equal("4", result.resulttext.text);
+        Assert.Equal(9, PlayerPrefs.GetInt("High"));
+    }
 }
