@@ -102,11 +102,7 @@ public class ControlTests : GameTest
         recover hero = Rig<recover>();
         Arm(hero);
         hero.area = GameObject.Find("AreaDeToque").guiTexture;
-        Host.Touches.Add(new Vector2(300, 144));
-        Host.Run(0.5f);
-        Host.Touches.Clear();
-        Frames();
-        Assert.True(hero.transform.position.x > 1);
+        Assert.True(TouchSteersRight(hero));
         Tap(730, 60);
         Assert.Null(GameObject.Find("Kiblast(Clone)"));
         Host.Run(1);
@@ -122,11 +118,7 @@ public class ControlTests : GameTest
         hero.Botao3 = GameObject.Find("Botao3").transform;
         hero.area = GameObject.Find("AreaDeToque").guiTexture;
         hero.investidavelocity = 50;
-        Host.Touches.Add(new Vector2(300, 144));
-        Host.Run(0.5f);
-        Host.Touches.Clear();
-        Frames();
-        Assert.True(hero.transform.position.x > 1);
+        Assert.True(TouchSteersRight(hero));
         Tap(550, 60);
         Host.Run(1);
         Assert.NotNull(GameObject.Find("Kiblast(Clone)"));

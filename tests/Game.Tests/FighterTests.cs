@@ -124,11 +124,7 @@ public class FighterTests : GameTest
         prefab.GetComponent<Vegeta>().Mouse = false;
         Vegeta vegeta = Spawn(prefab, Vector3.zero).GetComponent<Vegeta>();
         Host.Run(1.1f);
-        Host.Touches.Add(new Vector2(300, 144));
-        Host.Run(0.5f);
-        Host.Touches.Clear();
-        Frames();
-        Assert.True(vegeta.transform.position.x > 1);
+        Assert.True(TouchSteersRight(vegeta));
         Tap(730, 60);
         Assert.True(vegeta.kame);
         Host.Run(1.2f);

@@ -69,6 +69,16 @@ public abstract class GameTest
         Host.Step();
     }
 
+    // Holds a touch on the arena's touch area, right of the joystick ring, for half a second.
+    protected static bool TouchSteersRight(Component body)
+    {
+        Host.Touches.Add(new Vector2(300, 144));
+        Host.Run(0.5f);
+        Host.Touches.Clear();
+        Host.Step();
+        return body.transform.position.x > 1;
+    }
+
     protected static void Tap(float x, float y)
     {
         Host.Touches.Add(new Vector2(x, y));

@@ -3,15 +3,22 @@ using Xunit;
 
 public class HudTests : GameTest
 {
-    [Fact]
-    public void Job43_HeartButtonsAddAndTakeHeartsThroughVida1()
+    // A row of three hearts: "full" and "empty" textures, vida full ones.
+    static vida1 HeartRow(int vida)
     {
         vida1 row = Make<vida1>("row");
         row.Quantcoracao = 3;
-        row.vida = 3;
+        row.vida = vida;
         row.textura = new Texture { name = "empty" };
         row.textura1 = new Texture { name = "full" };
         row.coracaoprefab = Scenes.Prefab("heart").AddComponent<GUITexture>();
+        return row;
+    }
+
+    [Fact]
+    public void Job43_HeartButtonsAddAndTakeHeartsThroughVida1()
+    {
+        vida1 row = HeartRow(3);
         Make<vidat>().vidac = row;
         Frames(2);
         // "Add Mais coracao" sits at (533, 200) in GUI space, "menos vida" 80 pixels below.
@@ -79,12 +86,7 @@ public class HudTests : GameTest
     [Fact]
     public void Job42_HeartRowMakesNamedHeartsFullOrEmptyByVida()
     {
-        vida1 row = Make<vida1>("row");
-        row.Quantcoracao = 3;
-        row.vida = 2;
-        row.textura = new Texture { name = "empty" };
-        row.textura1 = new Texture { name = "full" };
-        row.coracaoprefab = Scenes.Prefab("heart").AddComponent<GUITexture>();
+        vida1 row = HeartRow(2);
         Frames(2);
         string[] shown = new string[3];
         for (int i = 0; i < 3; i++) shown[i] = GameObject.Find("coracaoClone" + i).guiTexture.texture.name;
