@@ -4,6 +4,19 @@ using Xunit;
 
 public class ScoreTests : GameTest
 {
+    // The game-over object with both result scripts and their labels.
+    static GameOverResult ResultsScreen(out GameOverRecordResult record)
+    {
+        GameObject screen = new GameObject("GameOverObj");
+        GameOverResult result = screen.AddComponent<GameOverResult>();
+        result.resulttext = Make<GUIText>();
+        result.NewRecord = Make<GUITexture>("NewRecord");
+        record = screen.AddComponent<GameOverRecordResult>();
+        record.inimigosmortoscontador = Make<GUIText>();
+        record.Highinimigosmortoscontador = Make<GUIText>();
+        return result;
+    }
+
     [Fact]
     public void Job45_ScoreShowsTheHighScoreAndAHigherKillCountBecomesIt()
     {
@@ -21,13 +34,7 @@ public class ScoreTests : GameTest
     {
         PlayerPrefs.SetInt("High", 5);
         PlayerPrefs.SetInt("inimigosmortos", 7);
-        GameObject screen = new GameObject("GameOverObj");
-        GameOverResult result = screen.AddComponent<GameOverResult>();
-        result.resulttext = Make<GUIText>();
-        result.NewRecord = Make<GUITexture>("NewRecord");
-        GameOverRecordResult record = screen.AddComponent<GameOverRecordResult>();
-        record.inimigosmortoscontador = Make<GUIText>();
-        record.Highinimigosmortoscontador = Make<GUIText>();
+        GameOverResult result = ResultsScreen(out GameOverRecordResult record);
         Frames();
         Assert.Equal("7", result.resulttext.text);
         Assert.True(result.NewRecord.active);
@@ -44,12 +51,7 @@ public class ScoreTests : GameTest
         PlayerPrefs.SetInt("inimigosmortos", 4);
         Score score = Make<Score>();
         score.Highinimigosmortoscontador = Make<GUIText>();
-        GameOverResult result = Make<GameOverResult>();
-        result.resulttext = Make<GUIText>();
-        result.NewRecord = Make<GUITexture>("NewRecord");
-        GameOverRecordResult record = Make<GameOverRecordResult>();
-        record.inimigosmortoscontador = Make<GUIText>();
-        record.Highinimigosmortoscontador = Make<GUIText>();
+        GameOverResult result = ResultsScreen(out GameOverRecordResult record);
         Frames();
         Assert.False(result.NewRecord.active);
         Assert.Equal("4", result.resulttext.text);
