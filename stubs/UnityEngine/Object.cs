@@ -120,14 +120,13 @@ namespace UnityEngine
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
                         object v = f.GetValue(cc);
-                        if (v is Array a && !f.FieldType.GetElementType().IsValueType)
+                        if (v is Array a)
                         {
                             a = (Array)a.Clone();
                             for (int i = 0; i < a.Length; i++)
                                 if (a.GetValue(i) != null && map.TryGetValue(a.GetValue(i), out object m)) a.SetValue(m, i);
                             f.SetValue(cc, a);
                         }
-                        else if (v is Array va) f.SetValue(cc, va.Clone());
                         else if (v != null && map.TryGetValue(v, out object mapped)) f.SetValue(cc, mapped);
                     }
             return copy;
