@@ -127,16 +127,16 @@ public void Update()//O update que controla toda a movimentação, quando ele va
         moveSpeed = 0.1f;
 	}
 	
-	if(confusiontime < 0 || confusiontime == 0)
-	{
-		finalconfusion();
-		confusiontime = 0;
-	}
-
     if(inimigovida <= 0)
 	{
 		MenosVida();
 		Destroy(gameObject);
+	}
+
+	if(confusiontime < 0 || confusiontime == 0)
+	{
+		finalconfusion();
+		confusiontime = 0;
 	}
 
 if(moveSpeed < 0.1f){

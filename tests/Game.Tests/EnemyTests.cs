@@ -103,6 +103,14 @@ public class EnemyTests : GameTest
             Assert.True(Exists("Confusion(Clone)"));
             Body("punch", r.transform.position, false, "NormalAtk");
         });
+        int kills = PlayerPrefs.GetInt("inimigosmortos"), prizes = Host.Objects.Count(g => Prizes.Contains(g.name));
+        movementninjarock1 second = Ninja<movementninjarock1>(e => e.speed = 1.5f);
+        Frames(2);
+        Struck(second);
+        Frames(2);
+        Assert.True(second == null);
+        Assert.Equal(prizes + 1, Host.Objects.Count(g => Prizes.Contains(g.name)));
+        Assert.Equal(kills + 1, PlayerPrefs.GetInt("inimigosmortos"));
     }
 
     [Fact]
