@@ -25,6 +25,7 @@ public static class Program
                 case "hold": Hold(() => Host.Buttons.Add(a[1]), Number(a[2])); break;
                 case "tap": Hold(() => Host.Touches.Add(new Vector2(Number(a[1]), Number(a[2]))), 0.02f); break;
                 case "key": Hold(() => Host.Keys.Add((KeyCode)Enum.Parse(typeof(KeyCode), a[1])), 0.02f); break;
+                case "background": Host.ApplicationPause(a[1] == "on"); break;
                 case "show": Show(); break;
                 default: Console.WriteLine("unknown command: " + a[0]); break;
             }
@@ -64,5 +65,6 @@ public static class Program
         }
         foreach (string drawn in Host.Drawn) Console.WriteLine("  drawn: " + drawn);
         foreach (var pref in Host.Prefs) Console.WriteLine("  pref " + pref.Key + "=" + pref.Value);
+        Console.WriteLine("  time scale " + Time.timeScale);
     }
 }

@@ -129,11 +129,8 @@ public static class Scenes
             Fighter<Goku>("Goku", attacks, new Color(1, 0.9f, 0.3f, 1)),
             Fighter<Pikkon>("Pikkon", attacks, new Color(1, 1, 1, 1)),
         };
-        GameObject area = new GameObject("AreaNinjasMoverProPlayer");
-        SphereCollider sense = Add<SphereCollider>(area);
-        sense.radius = 15;
-        sense.isTrigger = true;
-        Add<parentiador>(area);
+        Area("AreaNinjasMoverProPlayer", 15);
+        Area("AreaNinjasFisicos", 10);
 
         GameObject enemyBlast = EnemyBlast();
         GameObject enemyHit = Prefab("EnemyHit");
@@ -274,6 +271,15 @@ public static class Scenes
         GameObject coin = Prefab("Coin", "Untagged", 12, 1);
         Add<rotateobjct>(coin).yrot = 90;
         return new[] { coin, Prefab("HeartObj", "Untagged", 12, 1), Prefab("PowerUp", "Untagged", 12, 1) };
+    }
+
+    // A trigger sphere that follows the fighter: the enemies attack when they enter it.
+    static void Area(string name, float radius)
+    {
+        SphereCollider sense = Add<SphereCollider>(name);
+        sense.radius = radius;
+        sense.isTrigger = true;
+        Add<parentiador>(sense.gameObject);
     }
 
     // A wall 30 units from the centre on the side (x, z): a sphere so large that it is flat there.

@@ -74,6 +74,13 @@ namespace UnityEngine
             touchesBefore = new List<Vector2>(Touches);
         }
 
+        // The app goes to the background (true) or comes back (false): every live, started
+        // behaviour gets OnApplicationPause.
+        public static void ApplicationPause(bool paused)
+        {
+            Scene.Broadcast("OnApplicationPause", paused);
+        }
+
         // Runs frames for the given seconds of game time.
         public static void Run(float seconds)
         {

@@ -251,11 +251,11 @@ namespace UnityEngine
         }
 
         // Each live MonoBehaviour that has started gets the message.
-        internal static void Broadcast(string name)
+        internal static void Broadcast(string name, params object[] args)
         {
             foreach (GameObject g in objects.ToArray())
                 foreach (Component c in g.components.ToArray())
-                    if (c is MonoBehaviour && c.started && !c.destroyed && g.Live) Send(c, name, false);
+                    if (c is MonoBehaviour && c.started && !c.destroyed && g.Live) Send(c, name, false, args);
         }
 
         internal static void RunCoroutines()

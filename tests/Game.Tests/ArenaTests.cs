@@ -56,6 +56,15 @@ public class ArenaTests : GameTest
     }
 
     [Fact]
+    public void Job24_InTheArenaEnemi2RisesNearTheFighter()
+    {
+        Arena();
+        Object.Instantiate(GameObject.Find("spawnenemy").GetComponent<spawnenemy>().enemyPrefabs[1], new Vector3(13, 0, 0), Quaternion.identity);
+        Host.Run(3.5f);
+        Assert.NotNull(GameObject.Find("RiseAttack(Clone)"));
+    }
+
+    [Fact]
     public void Job46_PauseFreezesTimeAndReturnOrMenuResume()
     {
         Arena();

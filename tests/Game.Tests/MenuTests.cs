@@ -42,10 +42,9 @@ public class MenuTests : GameTest
         Assert.DoesNotContain("OpenURL", Output.ToString());
         Tap(30, 30);
         Assert.Contains("OpenURL: https://www.youtube.com/", Output.ToString());
-        Social social = GameObject.Find("Social").GetComponent<Social>();
-        social.OnApplicationPause(true);
+        Host.ApplicationPause(true);
         Assert.Equal(0, Time.timeScale);
-        social.OnApplicationPause(false);
+        Host.ApplicationPause(false);
         Assert.Equal(1, Time.timeScale);
     }
 
