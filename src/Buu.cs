@@ -260,7 +260,7 @@ public class Buu: MonoBehaviour{
 				cha = GameObject.Find("Charge(Clone)");
 				charge = true;
 				
-			} else { 
+			} else if(charge == true){ 
 				charge = false;
 				if(cha != null){
 					Destroy(cha.gameObject);
@@ -331,7 +331,7 @@ public class Buu: MonoBehaviour{
 				Analogico.guiTexture.pixelInset = inset;
 				
 				AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+				RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 			}
 
 			
@@ -374,7 +374,7 @@ public class Buu: MonoBehaviour{
 							soco = true;
 							StartCoroutine(Socoatk());
 						}
-					if(Botao3.guiTexture.HitTest(Input.GetTouch(c).position))
+					if(Botao3.guiTexture.HitTest(Input.GetTouch(c).position) || charge == true)
 						if(Input.GetTouch(c).phase == TouchPhase.Stationary && Botao3.guiTexture.HitTest(Input.touches[i].position ))
 						{	
 							if(soco == false && control == true)
@@ -388,7 +388,7 @@ public class Buu: MonoBehaviour{
 							}
 							
 						}
-						else if(Input.GetTouch(c).phase == TouchPhase.Ended && Botao3.guiTexture.HitTest(Input.touches[i].position ))
+						else if(charge == true && (Input.GetTouch(c).phase == TouchPhase.Ended || Input.GetTouch(c).phase == TouchPhase.Canceled))
 						{ 
 							charge = false;
 							if(cha != null){
@@ -443,10 +443,10 @@ public class Buu: MonoBehaviour{
 				for (int c = 0; c < Input.touchCount; ++c)
 				{	
 					if(Input.GetMouseButton(0))
-					if(area.guiTexture.HitTest(Input.GetTouch(touchcount).position) && Dash == false){
+					if(area.guiTexture.HitTest(Input.GetTouch(c).position) && Dash == false){
 						animation.CrossFade("voo");
 						tocouAnalogico = true;
-						PosClique = Input.GetTouch(touchcount).position;
+						PosClique = Input.GetTouch(c).position;
 						distancia = Vector2.Distance(PosClique, PosLimite);
 						
 						a = Limite.guiTexture.pixelInset.width/2;
@@ -472,10 +472,10 @@ public class Buu: MonoBehaviour{
 						Analogico.guiTexture.pixelInset = inset;
 						
 						AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-						RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+						RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 					}
 			}
-
+			}
 			
 			if(tocouAnalogico == false){
 
@@ -497,7 +497,6 @@ public class Buu: MonoBehaviour{
 				transform.rigidbody.velocity = new Vector3(tempPos2.x * Velocidade, 0, tempPos2.y * Velocidade);
 				vel = new Vector3(tempPos.x, 0, tempPos.y);
 				transform.rotation =   Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
-			}
 			}
 		}
 	}
@@ -528,7 +527,7 @@ public class Buu: MonoBehaviour{
 	return pos;
 	}
 	else
-	return new Vector2();
+	return endPoint;
 	}
 	
 	public virtual void OnCollisionEnter(Collision collision){
@@ -598,6 +597,7 @@ public class Buu: MonoBehaviour{
 		investida = false;
 		yield return new WaitForSeconds(2);
 		control = true;
+		StopMoviment = false;
 }
 	
 	
@@ -624,6 +624,7 @@ public class Buu: MonoBehaviour{
 		kiexp = false;
 			yield return new WaitForSeconds(1);
 		control = true;
+		StopMoviment = false;
 	}
 	
 	public virtual IEnumerator Socoatk()

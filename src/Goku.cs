@@ -309,7 +309,7 @@ public class Goku : MonoBehaviour
                 }
 
             }
-            else
+            else if (charge)
             {
 
                 charge = false;
@@ -418,7 +418,7 @@ public class Goku : MonoBehaviour
                 Analogico.guiTexture.pixelInset = inset;
 
                 AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
-                RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+                RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
 
             }
         }
@@ -506,7 +506,7 @@ public class Goku : MonoBehaviour
      	}
      	
      	
-     	if(Botao3.guiTexture.HitTest(Input.GetTouch(i).position)){
+     	if(Botao3.guiTexture.HitTest(Input.GetTouch(i).position) || charge){
      		
      		
 		if(Input.GetTouch(i).phase == TouchPhase.Stationary){
@@ -529,10 +529,10 @@ public class Goku : MonoBehaviour
 			
 			}
      		}
-     	} else if(Input.GetTouch(i).phase == TouchPhase.Ended)
+     	} else if(Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
 		{
     
-    		if(Botao3.guiTexture.HitTest(touch.position)){
+    		if(charge){
 				
 						
 				charge = false;
@@ -624,14 +624,14 @@ public class Goku : MonoBehaviour
 				
 			if (Input.GetMouseButton(0))
         		{        
-        			if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position) ){
+        			if (area.guiTexture.HitTest(Input.GetTouch(i).position) ){
         				if(Dash == false){
             				animation.CrossFade("voo");
             
-                			Vector2 Pos = Input.GetTouch(touchcount).position;
+                			Vector2 Pos = Input.GetTouch(i).position;
                 			tocouAnalogico = true;
 
-                			PosClique = Input.GetTouch(touchcount).position;
+                			PosClique = Input.GetTouch(i).position;
 
                 			distancia = Vector2.Distance(PosClique, PosLimite);
 
@@ -661,13 +661,13 @@ public class Goku : MonoBehaviour
                 			Analogico.guiTexture.pixelInset = inset;
 
                 			AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
-                			RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+                			RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
 
         				}
         			}
         		}
 			}
-
+        }
         			if (tocouAnalogico == false)
         			{
            			 	Rect inset = Analogico.guiTexture.pixelInset;
@@ -699,7 +699,6 @@ public class Goku : MonoBehaviour
            				 }
         			}
         
-        }
         
 }
         
@@ -735,7 +734,7 @@ public class Goku : MonoBehaviour
         }
         else
         {
-            return new Vector2();
+            return endPoint;
         }
     }
 
@@ -826,6 +825,7 @@ if(Tenergia >= 0) {
         investida = false;
 yield return new WaitForSeconds(0.3f);
 control = true;
+StopMoviment = false;
     }
 
     public IEnumerator KiBlast()
@@ -865,6 +865,7 @@ StopMoviment = true;
         kiexp = false;
 yield return new WaitForSeconds(0.3f);
 control = true;
+StopMoviment = false;
     }
 
     public IEnumerator Socoatk()

@@ -259,7 +259,7 @@ public class Pikkon : MonoBehaviour
 
                 charge = true;
             }
-            else
+            else if (charge)
             {
                 charge = false;
                 if (cha != null)
@@ -341,7 +341,7 @@ public class Pikkon : MonoBehaviour
                 Analogico.guiTexture.pixelInset = inset;
 
                 AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
-                RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+                RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
                 //writes speed by calling functions
             }
             if (!tocouAnalogico)
@@ -407,7 +407,7 @@ public class Pikkon : MonoBehaviour
                         }
                     }
 
-                    if (btn3.HitTest(Input.GetTouch(i).position))
+                    if (btn3.HitTest(Input.GetTouch(i).position) || charge)
                     {
                         if (Input.GetTouch(i).phase == TouchPhase.Stationary && btn3.HitTest(touch.position))
                         {
@@ -424,7 +424,7 @@ public class Pikkon : MonoBehaviour
                                 charge = true;
                             }
                         }
-                        else if (Input.GetTouch(i).phase == TouchPhase.Ended && btn3.HitTest(touch.position))
+                        else if (charge && (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled))
                         {
                             charge = false;
                             if (cha != null)
@@ -481,13 +481,13 @@ public class Pikkon : MonoBehaviour
                 {
                     if (Input.GetMouseButton(0))
                     {
-                        if (area.HitTest(Input.GetTouch(touchcount).position) && !Dash)
+                        if (area.HitTest(Input.GetTouch(i).position) && !Dash)
                         {
                             animation.CrossFade("voo");
 
-                            Vector2 getMouse = Input.GetTouch(touchcount).position;
+                            Vector2 getMouse = Input.GetTouch(i).position;
                             tocouAnalogico = true;
-                            PosClique = Input.GetTouch(touchcount).position;
+                            PosClique = Input.GetTouch(i).position;
                             //writes clicks location
                             distancia = Vector2.Distance(PosClique, PosLimite);
                             //calculates distance from virtual joystick to toch
@@ -519,13 +519,14 @@ public class Pikkon : MonoBehaviour
                             Analogico.guiTexture.pixelInset = inset;
 
                             AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
-                            RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+                            RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
                             //writes speed by calling functions
 
 
                         }
                     }
                 }
+            }
                 if (!tocouAnalogico)
                 {
                     inset = Analogico.guiTexture.pixelInset;
@@ -556,7 +557,6 @@ public class Pikkon : MonoBehaviour
                     Vector3 target = new Vector3(transform.position.x, 0, transform.position.z);
                     transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime * rotspeed);
                 }
-            }
         }
     }
 
@@ -584,7 +584,7 @@ public class Pikkon : MonoBehaviour
             dirVector.Normalize();
             return (dirVector * maxDistance) + midPoint;
         }
-        return new Vector2();
+        return endPoint;
     }
 
 

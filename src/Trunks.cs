@@ -226,7 +226,7 @@ public class Trunks : MonoBehaviour {
 				StartCoroutine(Socoatk()); //ativar efeito
 			}
 			
-			if (Input.GetButton("Fire3") && soco == false) { //CHARGE
+			if (Input.GetButton("Fire1") && soco == false) { //CHARGE
 				
 				if (aa < 1) { 
 					Instantiate(chargeeffect, transform.position, transform.rotation);
@@ -235,7 +235,7 @@ public class Trunks : MonoBehaviour {
 				cha = GameObject.Find("Charge(Clone)"); //Localiza o Clone, definindo posição do Charge
 				charge = true; //Ativar Variavel
 			}
-			else { //Caso o jogador não segure mais a tecla para carregar:
+			else if (charge == true) { //Caso o jogador não segure mais a tecla para carregar:
 				charge = false; //Não carrega
 				if (cha != null) Destroy(cha.gameObject); //Usa a variavel "cha" para localizar o objeto que será destruido.
 				aa = 0; //volta para 0
@@ -304,7 +304,7 @@ public class Trunks : MonoBehaviour {
 				Analogico.guiTexture.pixelInset = insetAnalogico;
 				
 				AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-				RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.y,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+				RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 			}
 
 			
@@ -339,7 +339,7 @@ public class Trunks : MonoBehaviour {
 							StartCoroutine(KiBlast());
 						}
 					}
-					if (Botao3.guiTexture.HitTest(Input.GetTouch(i).position)) { //ATAQUE CHARGE
+					if (Botao3.guiTexture.HitTest(Input.GetTouch(i).position) || charge == true) { //ATAQUE CHARGE
 						if (Input.GetTouch(i).phase == TouchPhase.Began && Botao3.guiTexture.HitTest (touch.position) && soco == false && control == true) {
 							soco = true;
 							StartCoroutine(Socoatk());
@@ -353,7 +353,7 @@ public class Trunks : MonoBehaviour {
 								cha = GameObject.Find("Charge(Clone)");
 								charge = true;
 							}
-						} else if (Input.GetTouch(i).phase == TouchPhase.Ended && Botao3.guiTexture.HitTest (touch.position)) {
+						} else if (charge == true && (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)) {
 							charge = false;
 							if (cha != null) Destroy(cha.gameObject);
 							aa = 0;
@@ -396,11 +396,11 @@ public class Trunks : MonoBehaviour {
 			foreach( Touch touch in Input.touches ) { //Segunda passada no For, Se for por toque.
 				for(int i = 0; i < Input.touchCount; i++) {
 					if (Input.GetMouseButton(0)) {
-						if( area.guiTexture.HitTest(Input.GetTouch(touchcount).position ) && Dash == false ){
+						if( area.guiTexture.HitTest(Input.GetTouch(i).position ) && Dash == false ){
 							animation.CrossFade("voo"); //Animação Andando
-							Vector2 PosTocCli = Input.GetTouch(touchcount).position;
+							Vector2 PosTocCli = Input.GetTouch(i).position;
 							tocouAnalogico = true;
-							PosClique = Input.GetTouch(touchcount).position; //Serve para verificar a posição da Bolinha do analogico em Pixels.
+							PosClique = Input.GetTouch(i).position; //Serve para verificar a posição da Bolinha do analogico em Pixels.
 							distancia = Vector2.Distance(PosClique,PosLimite); //descobre se a bolinha está nos limites, calculando a distancia entre o Click e o Limite Central do Analogico.
 
 							a = Limite.guiTexture.pixelInset.width/2; //Descobre o Eixo X do analogico, metade da medida total.
@@ -425,11 +425,11 @@ public class Trunks : MonoBehaviour {
 							
 							
 							AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
-							RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.y,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
+							RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 						}
 					}
 				}
-				
+			}
 				if (tocouAnalogico == false){ // Se não tocou, ele deixa a bolinha no centro.
 					Rect insetAnalogico = Analogico.guiTexture.pixelInset;
 					insetAnalogico.x= Limite.guiTexture.pixelInset.position.x;
@@ -453,7 +453,6 @@ public class Trunks : MonoBehaviour {
 
 					transform.rotation = Quaternion.Lerp( transform.rotation , Quaternion.LookRotation( rigidbody.velocity ) , Time.deltaTime * rotspeed );
 				}
-			}
 		} 
 	}
 
@@ -489,7 +488,7 @@ public class Trunks : MonoBehaviour {
 		 return (dirVector * maxDistance + midPoint);
 		}
 		else
-		 return  Vector2.zero ;
+		 return  endPoint ;
 		
 	}
 	public void OnCollisionEnter (Collision collision){

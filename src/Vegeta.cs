@@ -232,7 +232,7 @@ public class Vegeta : MonoBehaviour
 				    StartCoroutine(Socoatk());
 				}
 
-				if (Input.GetButton("Fire3") && soco == false)
+				if (Input.GetButton("Fire1") && soco == false)
 				{
 				    if (aa < 1)
             		{
@@ -244,7 +244,7 @@ public class Vegeta : MonoBehaviour
 					cha = GameObject.Find("Charge(Clone)");
 				}
 				else
-				if (Input.GetButton("Fire3") == false || soco == true)
+				if (charge == true)
 				{
 					charge = false;
 					if (cha != null)
@@ -362,7 +362,7 @@ public class Vegeta : MonoBehaviour
 					StartCoroutine(Socoatk());
 				}
 
-				if (Botao3.guiTexture.HitTest(Input.GetTouch(j).position))
+				if (Botao3.guiTexture.HitTest(Input.GetTouch(j).position) || charge == true)
                    if (Input.GetTouch(j).phase == TouchPhase.Stationary && Botao3.guiTexture.HitTest(Input.touches[i].position))
                     {
 				    if (soco == false && control == true)
@@ -378,7 +378,7 @@ public class Vegeta : MonoBehaviour
 				    }
 				}
 				else
-                 if (Input.GetTouch(j).phase == TouchPhase.Ended && Botao3.guiTexture.HitTest(Input.touches[i].position))
+                 if (charge == true && (Input.GetTouch(j).phase == TouchPhase.Ended || Input.GetTouch(j).phase == TouchPhase.Canceled))
                     {
 					        charge = false;
 						if (cha != null)
@@ -424,11 +424,11 @@ public class Vegeta : MonoBehaviour
 				{
 				for(int j = 0;j < Input.touchCount;j++)
 					if(Input.GetMouseButton(0))
-					if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position) && Dash == false)
+					if (area.guiTexture.HitTest(Input.GetTouch(j).position) && Dash == false)
 				{ animation.CrossFade("voo");
-				    Vector2 position = Input.GetTouch(touchcount).position;
+				    Vector2 position = Input.GetTouch(j).position;
 					tocouAnalogico = true;
-					PosClique = Input.GetTouch(touchcount).position;
+					PosClique = Input.GetTouch(j).position;
 					distancia = Vector2.Distance(PosClique,PosLimite);
 					a = Limite.guiTexture.pixelInset.width/2;
 					b = Limite.guiTexture.pixelInset.height/2;
@@ -447,7 +447,7 @@ public class Vegeta : MonoBehaviour
 				AcelAtual = Mathf.Lerp(AcelAtual,Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
 					RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 				}
-
+				}
 			if(tocouAnalogico == false)
 			{
 					Rect centro = Analogico.guiTexture.pixelInset;
@@ -474,7 +474,6 @@ public class Vegeta : MonoBehaviour
                     vel = new Vector3(posicaoAnalogic.x, 0, posicaoAnalogic.y);
                     transform.rotation =  Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(rigidbody.velocity), Time.deltaTime*rotspeed);
                 }
-				}
         }
 	}
 
@@ -495,7 +494,7 @@ public class Vegeta : MonoBehaviour
 	public Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
 	{
 	    dist = Vector2.Distance(midPoint, endPoint);
-	    Vector2 constrainedPosition = new Vector2(0f, 0f);
+	    Vector2 constrainedPosition = endPoint;
         if(Vector2.Distance(midPoint, endPoint) > maxDistance)
         {
             dirVector = endPoint - midPoint;
@@ -584,6 +583,7 @@ public class Vegeta : MonoBehaviour
 		investida = false;
 		yield return new WaitForSeconds(0.5f);
 		control = true;
+		StopMoviment = false;
 	}
 
 	public IEnumerator KiBlast()
@@ -620,6 +620,7 @@ public class Vegeta : MonoBehaviour
 		kiexp = false;
 		yield return new WaitForSeconds(1);
 		control = true;
+		StopMoviment = false;
     }
 
 	public IEnumerator Socoatk()

@@ -324,7 +324,7 @@ public class movementacao : MonoBehaviour
 
     /// <summary>
     /// Example: midPoint (0,0), endPoint (10,0) and maxDistance 4 give (4,0). Inside maxDistance
-    /// the result is the zero vector, not endPoint.
+    /// the result is endPoint itself.
     /// </summary>
     public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
     {
@@ -338,7 +338,7 @@ public class movementacao : MonoBehaviour
         }
         else
         {
-            rz = new Vector2();
+            rz = endPoint;
         }
         return rz;
     }

@@ -101,10 +101,11 @@ pixelInset = Analogico.guiTexture.pixelInset;
             inset = Analogico.guiTexture.pixelInset;
             inset.y = PosClique.y - Screen.height / 2 - Limite.guiTexture.pixelInset.height / 2;
             Analogico.guiTexture.pixelInset = inset;
+            toque = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
             
             AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
             
-            RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+            RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
         }
         else
         {
@@ -137,7 +138,7 @@ pixelInset = Analogico.guiTexture.pixelInset;
             
             AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height / 2), Time.deltaTime);
             
-            RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.y, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
+            RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width / 2), Time.deltaTime);
         
         }
     
@@ -190,7 +191,7 @@ public Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
         dirVector.Normalize();
         return (dirVector * maxDistance) + midPoint;
     }
-    return Vector2.zero;
+    return endPoint;
 }
 
 public void KiBlast ()

@@ -167,8 +167,8 @@ public class njjj : MonoBehaviour
 		
 		PosClique = Input.mousePosition;
 		distancia = Vector2.Distance(PosClique, PosLimite);
-				// Inside the ring the knob just follows the pointer. AcelAtual and RotAtual ease
-				// toward Move and Rot of the pointer's offset from the centre.
+				// Inside the ring the knob just follows the pointer, and its offset is kept as it is.
+				// AcelAtual and RotAtual ease toward Move and Rot of the pointer's offset from the centre.
 				if(distancia < raio){
 						inset = Analogico.guiTexture.pixelInset;
 						inset.x = PosClique.x - Screen.width/2 - Limite.guiTexture.pixelInset.width/2;
@@ -176,6 +176,7 @@ public class njjj : MonoBehaviour
 						inset = Analogico.guiTexture.pixelInset;
 						inset.y = PosClique.y - Screen.height/2 - Limite.guiTexture.pixelInset.height/2;
 						Analogico.guiTexture.pixelInset = inset;
+						newPosition = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
 						AcelAtual = Mathf.Lerp(AcelAtual, Move(PosClique.y, PosLimite.y, Limite.guiTexture.pixelInset.height/2), Time.deltaTime);
 						RotAtual = Mathf.Lerp(RotAtual, Rot(PosClique.x, PosLimite.x, Limite.guiTexture.pixelInset.width/2), Time.deltaTime);
 				} else {
@@ -261,7 +262,7 @@ public class njjj : MonoBehaviour
 	public virtual Vector2  GetConstrainedPosition ( Vector2 midPoint ,   Vector2 endPoint  ){
 			dist = Vector2.Distance(midPoint, endPoint);
 			
-			Vector2 retVal = new Vector2();
+			Vector2 retVal = endPoint;
 			if(Vector2.Distance(midPoint, endPoint) > maxDistance)
 			{
 				dirVector = endPoint - midPoint;

@@ -2,8 +2,8 @@
  * Touch-screen variant of the player controller. Each frame it scans the active touches and fires
  * a timed energy blast when a touch begins on the Botao button. Any touch inside the area
  * GUITexture steers: the knob is placed under that touch and clamped to the ring radius, and the
- * clamped offset becomes the rigidbody velocity and facing. With no touches the idle clip plays,
- * the knob recentres and the easing values decay. Energy and life are not tracked here.
+ * clamped offset becomes the rigidbody velocity and facing. With no touches the character stops,
+ * the idle clip plays, the knob recentres and the easing values decay. Energy and life are not tracked here.
  */
 using UnityEngine;
 using System.Collections;
@@ -54,10 +54,11 @@ public class recover : MonoBehaviour
 	}
 	
 	public virtual void  Update (){
-	// With no fingers down, the move flag is cleared and the idle clip plays.
+	// With no fingers down, the move flag is cleared, the character stops and the idle clip plays.
 	if(Input.touchCount==0){
 	touchcount = 0;
 	AtivarMove = false;
+	rigidbody.velocity = Vector3.zero;
       animation.CrossFade("voo_parado");
     }
     
@@ -201,7 +202,7 @@ public class recover : MonoBehaviour
 	public virtual Vector2  GetConstrainedPosition ( Vector2 midPoint ,   Vector2 endPoint  ){
 			dist = Vector2.Distance(midPoint, endPoint);
 			
-			Vector2 retVal = new Vector2();
+			Vector2 retVal = endPoint;
 			if(Vector2.Distance(midPoint, endPoint) > maxDistance)
 			{
 				dirVector = endPoint - midPoint;

@@ -30,6 +30,16 @@ public class ControlTests : GameTest
 
     static Rect Knob() { return GameObject.Find("analogico").guiTexture.pixelInset; }
 
+    // The mouse held inside the ring, 40 pixels right of its centre, drives the body right.
+    static bool HeldInsideTheRingMovesRight(Component body)
+    {
+        Host.MousePosition = new Vector3(200, 144, 0);
+        Host.MouseHeld = true;
+        Host.Run(0.2f);
+        Host.MouseHeld = false;
+        return body.rigidbody.velocity.x > 1;
+    }
+
     [Fact]
     public void Job17_ATouchInsideTheRingMovesTheKnobAndDrivesTheShip()
     {
@@ -56,6 +66,7 @@ public class ControlTests : GameTest
         Assert.True(hero.transform.position.x > 1);
         Press("Fire2");
         Assert.True(GameObject.Find("Kiblast(Clone)").rigidbody.velocity.x > 15);
+        Assert.True(HeldInsideTheRingMovesRight(hero));
         Assert.False(Host.QuitRequested);
         Host.Keys.Add(KeyCode.Escape);
         Frames();
@@ -74,6 +85,7 @@ public class ControlTests : GameTest
         Host.Run(0.5f);
         Host.MouseHeld = false;
         Assert.True(hero.transform.position.x > 1);
+        Assert.True(HeldInsideTheRingMovesRight(hero));
         hero.energia = 30;
         Press("Fire3");
         Press("Fire2");
@@ -103,6 +115,8 @@ public class ControlTests : GameTest
         Arm(hero);
         hero.area = GameObject.Find("AreaDeToque").guiTexture;
         Assert.True(TouchSteersRight(hero));
+        Frames();
+        Assert.True(hero.rigidbody.velocity == Vector3.zero);
         Tap(730, 60);
         Assert.Null(GameObject.Find("Kiblast(Clone)"));
         Host.Run(1);

@@ -116,18 +116,87 @@ public class FighterTests : GameTest
         Assert.Equal(100, PlayerPrefs.GetInt("LevelKami"));
     }
 
+    // The arena's fighter of type T in touch mode (Mouse off), past its first second.
+    static T TouchFighter<T>(string name) where T : MonoBehaviour, new()
+    {
+        Scenes.Joystick();
+        GameObject prefab = Scenes.Fighter<T>(name, Scenes.PlayerAttacks(), new Color());
+        ((dynamic)prefab.GetComponent<T>()).Mouse = false;
+        T fighter = Spawn(prefab, Vector3.zero).GetComponent<T>();
+        Host.Run(1.1f);
+        return fighter;
+    }
+
     [Fact]
     public void InTouchModeTheAreaSteersAndBotao1FiresABlast()
     {
-        Scenes.Joystick();
-        GameObject prefab = Scenes.Fighter<Vegeta>("Vegeta", Scenes.PlayerAttacks(), new Color());
-        prefab.GetComponent<Vegeta>().Mouse = false;
-        Vegeta vegeta = Spawn(prefab, Vector3.zero).GetComponent<Vegeta>();
-        Host.Run(1.1f);
+        Vegeta vegeta = TouchFighter<Vegeta>("Vegeta");
         Assert.True(TouchSteersRight(vegeta));
         Tap(730, 60);
         Assert.True(vegeta.kame);
         Host.Run(1.2f);
         Assert.NotNull(GameObject.Find("Kiblast(Clone)"));
     }
+
+    // With the mouse, the first second and then the ki expansion (Fire2) hold the fighter still
+    // while the stick is held; each lock ends by itself, and a dash then moves it again.
+    void LocksHoldTheStick<T>(string name) where T : MonoBehaviour, new()
+    {
+        T fighter = Fighter<T>(name);
+        Host.MousePosition = new Vector3(240, 144, 0);
+        Host.MouseHeld = true;
+        Host.Run(0.5f);
+        Assert.True(fighter.rigidbody.velocity.magnitude < 0.01f);
+        Host.Run(1);
+        Assert.True(fighter.rigidbody.velocity.x > 5);
+        Press("Fire2");
+        Host.Run(0.5f);
+        Assert.True(fighter.rigidbody.velocity.magnitude < 0.01f);
+        Host.Run(3);
+        Assert.True(fighter.rigidbody.velocity.x > 5);
+        Host.MouseHeld = false;
+        float x = fighter.transform.position.x;
+        Press("Investida");
+        Host.Run(0.2f);
+        Assert.True(fighter.transform.position.x > x + 3);
+    }
+
+    [Fact] public void GokuIsHeldByItsLocks() { LocksHoldTheStick<Goku>("Goku"); }
+    [Fact] public void VegetaIsHeldByItsLocks() { LocksHoldTheStick<Vegeta>("Vegeta"); }
+    [Fact] public void TrunksIsHeldByItsLocks() { LocksHoldTheStick<Trunks>("Trunks"); }
+    [Fact] public void BuuIsHeldByItsLocks() { LocksHoldTheStick<Buu>("Buu"); }
+    [Fact] public void PikkonIsHeldByItsLocks() { LocksHoldTheStick<Pikkon>("Pikkon"); }
+
+    // In touch mode a finger on Botao1 does not hide a second finger on the area, the stick's
+    // acceleration eases back to 0 once every finger is lifted, and a charge on Botao3 ends when
+    // its finger slides off the button and lifts.
+    void TouchesSteerEaseAndEndTheCharge<T>(string name) where T : MonoBehaviour, new()
+    {
+        T fighter = TouchFighter<T>(name);
+        dynamic f = fighter;
+        f.MaxAcel = 10;
+        Host.Touches.Add(new Vector2(730, 60));
+        Host.Touches.Add(new Vector2(300, 200));
+        Host.Run(0.5f);
+        Assert.True(fighter.rigidbody.velocity.x > 5);
+        Assert.True(f.AcelAtual > 1);
+        Host.Touches.Clear();
+        Host.Run(3);
+        Assert.True(f.AcelAtual < 0.5f);
+        Host.Touches.Add(new Vector2(550, 60));
+        Host.Run(1);
+        Assert.True(f.charge);
+        Host.Touches[0] = new Vector2(650, 300);
+        Frames();
+        Host.Touches.Clear();
+        Frames(2);
+        Assert.False(f.charge);
+        Assert.True(f.control);
+    }
+
+    [Fact] public void GokuTouchesSteerEaseAndEndTheCharge() { TouchesSteerEaseAndEndTheCharge<Goku>("Goku"); }
+    [Fact] public void VegetaTouchesSteerEaseAndEndTheCharge() { TouchesSteerEaseAndEndTheCharge<Vegeta>("Vegeta"); }
+    [Fact] public void TrunksTouchesSteerEaseAndEndTheCharge() { TouchesSteerEaseAndEndTheCharge<Trunks>("Trunks"); }
+    [Fact] public void BuuTouchesSteerEaseAndEndTheCharge() { TouchesSteerEaseAndEndTheCharge<Buu>("Buu"); }
+    [Fact] public void PikkonTouchesSteerEaseAndEndTheCharge() { TouchesSteerEaseAndEndTheCharge<Pikkon>("Pikkon"); }
 }
