@@ -102,7 +102,7 @@ public class Enemi3 : MonoBehaviour
         if (!(destinationDistance <= 20)) animation.Stop();
         destinationPosition = loc;
         Quaternion rotation;
-        if (!object.Equals(Player, myTransform.position))
+        if (Player)
         {
             rotation = Quaternion.LookRotation(Player.position - myTransform.position);
             transform.rotation = Quaternion.LookRotation(rigidbody.velocity.normalized);
@@ -128,7 +128,6 @@ public class Enemi3 : MonoBehaviour
         if (collision.gameObject.tag == "PlayersAtaqueColisor")
         {
             inimigovida = 0;
-            MenosVida();
         }
         ball = true;
         moveSpeed += 1;

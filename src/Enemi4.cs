@@ -148,7 +148,7 @@ public class Enemi4 : MonoBehaviour{
 		 
 		destinationPosition = loc;
 
-		if (Player.position != myTransform.position) {
+		if (Player && Player.position != myTransform.position) {
 			transform.rotation = Quaternion.LookRotation (rigidbody.velocity.normalized);
 		}
 	}
@@ -172,7 +172,6 @@ public class Enemi4 : MonoBehaviour{
 
 		if (collision.gameObject.tag == "PlayersAtaqueColisor") {//playersAtaqueColisor
 			inimigovida = 0;
-			MenosVida ();
 		}
 	
 		ball = true;

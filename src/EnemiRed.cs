@@ -150,7 +150,7 @@ public class EnemiRed : MonoBehaviour{
 		 
 		destinationPosition = loc;
 
-		if (Player.position != myTransform.position) {
+		if (Player && Player.position != myTransform.position) {
 			transform.rotation = Quaternion.LookRotation (rigidbody.velocity.normalized);
 		}
 	}
@@ -174,7 +174,6 @@ public class EnemiRed : MonoBehaviour{
 
 		if (collision.gameObject.tag == "PlayersAtaqueColisor") {//playersAtaqueColisor
 			inimigovida = 0;
-			MenosVida ();
 		}
 	
 		ball = true;

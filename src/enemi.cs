@@ -129,7 +129,7 @@ if ((destinationDistance <=20)) animation.Stop();
 
 
 destinationPosition= loc;
-if(!object.Equals(Player, myTransform.position))
+if(Player)
 		{
 Quaternion w = new Quaternion();
 w = Quaternion.LookRotation(Player.position - myTransform.position);
@@ -165,7 +165,6 @@ if(hit.name=="AreaNinjasMoverProPlayer")if(!podeatacar)StartCoroutine(KiBlast())
 void OnCollisionEnter (Collision collision) {
 if(collision.gameObject.tag=="PlayersAtaqueColisor") {
 inimigovida=0;
-MenosVida();
 }
 
 ball = true ;

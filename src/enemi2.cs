@@ -93,7 +93,7 @@ public class enemi2 : MonoBehaviour
         if (!(destinationDistance <= 20)) animation.Stop();
         destinationPosition = loc;
         Quaternion rotation;
-        if (!object.Equals(Player, myTransform.position))
+        if (Player)
         {
             rotation = Quaternion.LookRotation(Player.position - myTransform.position);
             transform.rotation = Quaternion.LookRotation(rigidbody.velocity.normalized);
@@ -119,7 +119,6 @@ public class enemi2 : MonoBehaviour
         if (collision.gameObject.tag == "PlayersAtaqueColisor")
         {
             inimigovida = 0;
-            MenosVida();
         }
         ball = true;
         moveSpeed += 1;

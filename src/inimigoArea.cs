@@ -43,13 +43,9 @@ using System; using UnityEngine; using UnityScript.Lang; [Serializable] public c
 		}
 		if (attackanim == on)
 			moveSpeed = 0.1f;
-		GameObject prefab;
-		// Only exactly zero triggers the drop; the coin appears at height 7 before the object is
-		// destroyed.
+		// Only exactly zero destroys the object; MenosVida has already dropped its coin.
 		if (inimigovida == 0)
 		{
-			prefab = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)] as GameObject;
-			UnityEngine.Object.Instantiate(prefab, new Vector3(transform.position.x, 7, transform.position.z), Quaternion.Euler(0, 0, 0));
 			UnityEngine.Object.Destroy(gameObject);
 		}
 		z = rigidbody.velocity.z;

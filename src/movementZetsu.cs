@@ -3,8 +3,7 @@
  * dies when a player attack hits it. Each Update aims at the player's position from the previous
  * frame and rescales speed. Collision callbacks change speed and direction and start timed flag
  * coroutines. A kill goes through MenosVida, which drops a coin, spawns an explosion and adds one
- * to the kill count in PlayerPrefs, after which Update drops a further coin and destroys the
- * enemy.
+ * to the kill count in PlayerPrefs, after which Update destroys the enemy.
  */
 using System;
 using System.Collections;
@@ -36,7 +35,7 @@ public class movementZetsu : MonoBehaviour
     public Vector3 ab;
 
     /// <summary>
-    /// Zero means dead: the next Update drops a coin and destroys the object, so this must start
+    /// Zero means dead: the next Update destroys the object, so this must start
     /// nonzero in the inspector.
     /// </summary>
     public int inimigovida;
@@ -102,11 +101,8 @@ public class movementZetsu : MonoBehaviour
             (GetComponent<Rigidbody>().velocity) = (destinationPosition - GetComponent<Transform>().position).normalized * moveSpeed * 3;
             ball = false;
         }
-        GameObject prefab;
         if (inimigovida == 0)
         {
-            prefab = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
-            Instantiate(prefab, new Vector3(GetComponent<Transform>().position.x, 7, GetComponent<Transform>().position.z), Quaternion.Euler(0, 0, 0));
             // Destroy takes effect at the end of the frame, so the rest of this Update still runs.
             Destroy(gameObject);
         }
@@ -172,8 +168,8 @@ public class movementZetsu : MonoBehaviour
         if (collision.gameObject.tag == "PlayersAtaqueColisor")
         {
             inimigovida = 0;
-            // A kill drops two coins: one from MenosVida here, and one from the zero-life branch
-            // of the next Update.
+            // A kill drops its coin from MenosVida here; the zero-life branch of the next Update
+            // destroys the enemy.
             MenosVida();
         }
         Debug.Log("HITHIT");

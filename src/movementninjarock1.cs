@@ -197,7 +197,7 @@ animation.Stop();
 
     destinationPosition = loc;
 
- if(!Equals(Player, myTransform.position)){
+ if(Player.position != myTransform.position){
 
 transform.rotation = Quaternion.LookRotation (rigidbody.velocity.normalized);
 

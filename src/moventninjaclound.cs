@@ -107,9 +107,6 @@ if(leghtchangeposition == ture)
 if(inimigovida == 0 )
 	{
 		Debug.Log("ZZZZZZZZZZEEEEEEEEEEEEEEEEERRRRRRRRRRRRRRROOOOOOOOOOOO");
-		GameObject explosionRotationRandom = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
-			
-			Instantiate(explosionRotationRandom, new Vector3(transform.position.x, 7, transform.position.z), Quaternion.Euler(0, 0, 0));
 		Destroy(gameObject);
 	}
 

@@ -34,6 +34,8 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 
 	public bool Spawnbool2;
 
+	public bool Spawning;
+
 	public spawnenemy()
 	{
 		this.amountEnemies = 20;
@@ -65,7 +67,7 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 				this.Spawnbool = true;
 			}
 		}
-		if (this.Spawnbool == verdadeiro && foo == 0)
+		if (this.Spawnbool == verdadeiro && foo == 0 && !this.Spawning)
 		{
 			this.StartCoroutine_Auto(this.Spawn());
 			this.Spawnbool = false;
@@ -91,6 +93,7 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 	public virtual System.Collections.IEnumerator Spawn()
 	{
 		this.Spawnbool = false;
+		this.Spawning = true;
 		for (var a = 0; a < this.amountEnemies; a++)
 		{
 			yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(this.yieldTimeMin, this.yieldTimeMax));
@@ -98,6 +101,7 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 			var spawnPoint = this.spawnPoints[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(this.spawnPoints))];
 			UnityEngine.Object.Instantiate(prefab, spawnPoint.position, this.Mira.rotation);
 		}
+		this.Spawning = false;
 	}
 
 	public virtual void Spawn2()

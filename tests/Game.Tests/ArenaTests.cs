@@ -45,6 +45,10 @@ public class ArenaTests : GameTest
         Assert.Empty(Drones());
         Host.Run(0.5f);
         Assert.Single(Drones());
+        waves.aai = 10;
+        Object.Destroy(Drones()[0]);
+        Host.Run(1.1f);
+        Assert.Equal(2, Drones().Length);
     }
 
     static void Arena()

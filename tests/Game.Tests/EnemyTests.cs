@@ -17,8 +17,10 @@ public class EnemyTests : GameTest
 
     static bool Exists(params string[] names) { return Host.Objects.Any(g => names.Contains(g.name)); }
 
+    static int PrizeCount() { return Host.Objects.Count(g => Prizes.Contains(g.name)); }
+
     // Chases the player, bounces off a wall, attacks from the trigger area, and at life 0 drops a
-    // prize, counts the kill and is destroyed (set kill to make the life 0).
+    // prize, counts the kill once and is destroyed (set kill to make the life 0).
     void Flies<T>(T enemy, string area, string[] attacks, Action<T> kill, bool wallByTag = false) where T : MonoBehaviour
     {
         float start = enemy.transform.position.magnitude;
@@ -34,8 +36,8 @@ public class EnemyTests : GameTest
         kill(enemy);
         Frames(2);
         Assert.True(enemy == null);
-        Assert.True(Exists(Prizes));
-        Assert.True(PlayerPrefs.GetInt("inimigosmortos") > kills);
+        Assert.Equal(1, PrizeCount());
+        Assert.Equal(kills + 1, PlayerPrefs.GetInt("inimigosmortos"));
     }
 
     T Flyer<T>(string name, Action<T, GameObject> arm = null) where T : MonoBehaviour, new()
@@ -59,6 +61,31 @@ public class EnemyTests : GameTest
 
     // A player's attack collider zeroes its life and counts the kill.
     static void Struck(Component enemy) { Body("fist", enemy.transform.position, false, "PlayersAtaqueColisor"); }
+
+    // Struck by a player's attack collider, the flying enemy drops one prize and counts one kill.
+    void StruckOnce<T>(string name) where T : MonoBehaviour, new()
+    {
+        T enemy = Flyer<T>(name);
+        Host.Run(3.1f);
+        int kills = PlayerPrefs.GetInt("inimigosmortos"), prizes = PrizeCount();
+        Struck(enemy);
+        Frames(2);
+        Assert.True(enemy == null);
+        Assert.Equal(prizes + 1, PrizeCount());
+        Assert.Equal(kills + 1, PlayerPrefs.GetInt("inimigosmortos"));
+        UnityEngine.Object.Destroy(GameObject.Find("fist"));
+        Frames();
+    }
+
+    [Fact]
+    public void APlayersAttackColliderKillsEachFlyingEnemyOnce()
+    {
+        StruckOnce<enemi>("inimigoNave1");
+        StruckOnce<enemi2>("inimigoNave4");
+        StruckOnce<Enemi3>("Inimigo1");
+        StruckOnce<Enemi4>("Inimigo2");
+        StruckOnce<EnemiRed>("Inimigo3");
+    }
 
     [Fact] public void Job28_InimigoAreaFlies() { Flies(Flyer<inimigoArea>("inimigoArea"), "AreaNinjasMoverProPlayer", Blasts, Struck); }
 
@@ -103,13 +130,13 @@ public class EnemyTests : GameTest
             Assert.True(Exists("Confusion(Clone)"));
             Body("punch", r.transform.position, false, "NormalAtk");
         });
-        int kills = PlayerPrefs.GetInt("inimigosmortos"), prizes = Host.Objects.Count(g => Prizes.Contains(g.name));
+        int kills = PlayerPrefs.GetInt("inimigosmortos"), prizes = PrizeCount();
         movementninjarock1 second = Ninja<movementninjarock1>(e => e.speed = 1.5f);
         Frames(2);
         Struck(second);
         Frames(2);
         Assert.True(second == null);
-        Assert.Equal(prizes + 1, Host.Objects.Count(g => Prizes.Contains(g.name)));
+        Assert.Equal(prizes + 1, PrizeCount());
         Assert.Equal(kills + 1, PlayerPrefs.GetInt("inimigosmortos"));
     }
 
