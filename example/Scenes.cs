@@ -87,7 +87,6 @@ public static class Scenes
         select.chars = new GUITexture[6];
         select.area = new GameObject[6];
         select.CharSelecionado = new GameObject[6];
-        select.PlayerAberto = new int[6];
         select.cam = new GameObject("Main Camera");
         string[] names = { "", "Trunks", "Buu", "Vegeta", "Goku", "Pikkon" };
         for (int i = 1; i <= 5; i++)

@@ -38,19 +38,19 @@ public class ParentiadorSemY : MonoBehaviour
 	
 	//Bool, se tiver ativado, as rotaes x, y e z ficar igual ao target (nave) , Inimigo no caso
 	if (rot1 == true){
-		Quaternion rotacaoX = gameObject.transform.rotation; // como se fosse a rotao apenas em x do obj atual
-		rotacaoX.x = target.transform.rotation.x;
-		gameObject.transform.rotation = rotacaoX;
+		Vector3 rotacaoX = gameObject.transform.eulerAngles; // como se fosse a rotao apenas em x do obj atual
+		rotacaoX.x = target.transform.eulerAngles.x;
+		gameObject.transform.eulerAngles = rotacaoX;
 	}
 	if (rot11 == true){
-		Quaternion rotacaoY = gameObject.transform.rotation; // como se fosse a rotao apenas em y do obj atual
-		rotacaoY.y = target.transform.rotation.y;
-		gameObject.transform.rotation = rotacaoY;
+		Vector3 rotacaoY = gameObject.transform.eulerAngles; // como se fosse a rotao apenas em y do obj atual
+		rotacaoY.y = target.transform.eulerAngles.y;
+		gameObject.transform.eulerAngles = rotacaoY;
 	}
 	if (rot111 == true){
-		Quaternion rotacaoZ = gameObject.transform.rotation; // como se fosse a rotao apenas em z do obj atual
-		rotacaoZ.z = target.transform.rotation.z;
-		gameObject.transform.rotation = rotacaoZ;
+		Vector3 rotacaoZ = gameObject.transform.eulerAngles; // como se fosse a rotao apenas em z do obj atual
+		rotacaoZ.z = target.transform.eulerAngles.z;
+		gameObject.transform.eulerAngles = rotacaoZ;
 	}
 	}
 }

@@ -4,11 +4,11 @@ using UnityEngine;
 [System.Serializable]
 public class Selectcharacter : MonoBehaviour
 {
-	public GUITexture [] chars = new GUITexture[5];// o usu[ario vai apertar nesses object=b[ajogos para escolher o personagem do jogo
-	public GameObject [] area = new GameObject[5] ;//local onde a c[amera vai aontrar na parte da selec[ao de personagem para veficar rar as 	naves
+	public GUITexture [] chars = new GUITexture[6];// o usu[ario vai apertar nesses object=b[ajogos para escolher o personagem do jogo
+	public GameObject [] area = new GameObject[6] ;//local onde a c[amera vai aontrar na parte da selec[ao de personagem para veficar rar as 	naves
 	public int PlayerSelecionado;//este  o player selecionado 1
-	public int[] PlayerAberto = new int[5];//este  os player na array os que esta liberado ou n[o(neste caso so o 1 esta liberado)
-	public GameObject [] CharSelecionado = new GameObject[5];// esos sao as naves ou objetos que aparece na tela quando o player  seleccato 1	
+	public int[] PlayerAberto = new int[6];//este  os player na array os que esta liberado ou n[o(neste caso so o 1 esta liberado)
+	public GameObject [] CharSelecionado = new GameObject[6];// esos sao as naves ou objetos que aparece na tela quando o player  seleccato 1	
 	public GameObject cam; // esta  a camera que vai esta mover a nave
 		
 	public virtual void Awake()// aqui quando o jogo comesa sempre tera que selecionar o player 1 e o player 1 senpre esta liberado igual a 	o1

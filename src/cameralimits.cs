@@ -21,7 +21,7 @@ public class cameralimits : MonoBehaviour
 	}
 	
 	public virtual void  Update (){
-		if(player == null && find == 0) // aqui est a nica funo que eu usei para 'pegar (ou procurar) o player na fase em questo
+		if(player == null && find == 0 && GameObject.FindGameObjectWithTag("Player")) // aqui est a nica funo que eu usei para 'pegar (ou procurar) o player na fase em questo
 		player = GameObject.FindGameObjectWithTag("Player").transform;
 		if (player) // esta informao serve para o jogo saber que os player ja esta sendo buscad
 		{

@@ -1,5 +1,6 @@
 // A plain stand-in for Unity's engine runtime, written for this game; not the engine.
 // The built-in components: Transform, Animation, AudioSource, Renderer, GUITexture, GUIText.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -16,6 +17,20 @@ namespace UnityEngine
             set { rot = Quaternion.LookRotation(value); }
         }
         public Vector3 up { get { return rot * new Vector3(0, 1, 0); } }
+        // Degrees about x, y and z, each in 0..360, in the order Quaternion.Euler applies them.
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                Quaternion q = rot;
+                double x = Math.Asin(Math.Max(-1, Math.Min(1, 2 * (q.w * q.x - q.y * q.z))));
+                double y = Math.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y));
+                double z = Math.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z));
+                return new Vector3(Degrees(x), Degrees(y), Degrees(z));
+            }
+            set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
+        }
+        static float Degrees(double radians) { return (float)((radians * 180 / Math.PI + 360) % 360); }
         public void Rotate(float x, float y, float z) { rotation = rot * Quaternion.Euler(x, y, z); }
     }
 

@@ -109,5 +109,9 @@ public class LauncherTests : GameTest
         Assert.True(copy.transform.position == player.transform.position);
         Assert.Equal(player.transform.rotation.y, copy.transform.rotation.y, 2);
         Assert.True(spin.transform.forward.x > 0.99f);
+        player.transform.rotation = Quaternion.Euler(30, 45, 0);
+        Frames();
+        Assert.Equal(45, copy.transform.eulerAngles.y, 1);
+        Assert.Equal(0, copy.transform.eulerAngles.x, 1);
     }
 }

@@ -70,6 +70,7 @@ public class MenuTests : GameTest
     public void Job05_PickingAFighterMovesTheCameraShowsItAndSavesItOnlyWhenUnlocked()
     {
         PlayerPrefs.SetInt("PlayerLocked4", 1);
+        PlayerPrefs.SetInt("PlayerLocked5", 1);
         Scenes.Build("SelectCharacter");
         Selectcharacter select = GameObject.Find("Selectcharacter").GetComponent<Selectcharacter>();
         Frames();
@@ -82,6 +83,8 @@ public class MenuTests : GameTest
         Click(550, 350);
         Assert.Equal(4, PlayerPrefs.GetInt("PlayerSelecionado"));
         Assert.True(select.CharSelecionado[4].active);
+        Click(700, 350);
+        Assert.Equal(5, PlayerPrefs.GetInt("PlayerSelecionado"));
     }
 
     [Fact]
