@@ -45,6 +45,7 @@ public class ArenaTests : GameTest
         Assert.Empty(Drones());
         Host.Run(0.5f);
         Assert.Single(Drones());
+        // A wave still spawning when its drones are all gone is not started a second time.
         waves.aai = 10;
         Object.Destroy(Drones()[0]);
         Host.Run(1.1f);
