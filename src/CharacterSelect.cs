@@ -17,10 +17,9 @@ public class CharacterSelect : MonoBehaviour {
 	}
 
 	public virtual void Update () {
-		bool uq = true;
 		if (Input.GetMouseButtonDown(0) && indicador.HitTest(Input.mousePosition) && !show)
 			show = true;
-		else if (Input.GetMouseButtonDown(0) && indicador.HitTest(Input.mousePosition) && show == uq)
+		else if (Input.GetMouseButtonDown(0) && indicador.HitTest(Input.mousePosition) && show == true)
 			show = false;
 		if (show)
 		{

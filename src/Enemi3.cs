@@ -60,9 +60,8 @@ public class Enemi3 : MonoBehaviour
     
     public virtual void Update()
     {
-        bool yes = true;
         enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
-        if (leghtchangeposition == yes)
+        if (leghtchangeposition == true)
         {
             rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
             ball = false;
@@ -72,7 +71,7 @@ public class Enemi3 : MonoBehaviour
             rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
             ball = false;
         }
-        if (attackanim == yes)
+        if (attackanim == true)
         {
             animation.Play("Kiblast");
             moveSpeed = 0.01f;

@@ -87,10 +87,9 @@ public class Enemi4 : MonoBehaviour{
 	}
 	public void Update(){
 
-	bool x = true;
 
 	enemiesmortos = PlayerPrefs.GetInt ("inimigosmortos");
-		if (leghtchangeposition == x) {
+		if (leghtchangeposition == true) {
 			rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
 			
 			ball = false;
@@ -101,7 +100,7 @@ public class Enemi4 : MonoBehaviour{
 			
 			ball = false;
 		}
-		if (attackanim == x) {
+		if (attackanim == true) {
 			animation.Play ("Kiblast");
 			moveSpeed = 0.1f;
 		}

@@ -88,10 +88,9 @@ public class EnemiRed : MonoBehaviour{
 	}
 	public void Update(){
 
-	bool x = true;
 
 	enemiesmortos = PlayerPrefs.GetInt ("inimigosmortos");
-		if (leghtchangeposition == x) {
+		if (leghtchangeposition == true) {
 			rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
 			
 			ball = false;
@@ -102,7 +101,7 @@ public class EnemiRed : MonoBehaviour{
 			
 			ball = false;
 		}
-		if (attackanim == x) {
+		if (attackanim == true) {
 			animation.Play ("cutSlash");
 			animation["cutSlash"].speed = 1.5f;
 			moveSpeed = 0.1f;

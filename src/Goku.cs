@@ -175,7 +175,6 @@ public class Goku : MonoBehaviour
       
         
 
-        bool abz = true;
         
         
         if(vida < 0){
@@ -259,7 +258,7 @@ public class Goku : MonoBehaviour
         	animation.CrossFade("SpiritBomb");
         }
         
-         if(StopMoviment == abz){
+         if(StopMoviment == true){
         	GetComponent<Rigidbody>().velocity = Vector3.zero;
         }
 

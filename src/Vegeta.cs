@@ -141,7 +141,6 @@ public class Vegeta : MonoBehaviour
 
 	public void Update ()
 	{
-		bool abz = true;
 		Vector2 posicaoAnalogic = Vector2.zero;
 		Vector2 posicaoAnalogicNor = Vector2.zero;
 
@@ -202,7 +201,7 @@ public class Vegeta : MonoBehaviour
 		if (kiexp == true)
 			animation.CrossFade("Kiblast");
 
-		if (StopMoviment == abz)
+		if (StopMoviment == true)
 			rigidbody.velocity = Vector3.zero;
 
 		if (soco == true)

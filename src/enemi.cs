@@ -52,10 +52,9 @@ rigidbody.velocity = (destinationPosition - transform.position).normalized * mov
 
 }
 void Update () {
-var tr = true ;
 
 enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
-if (leghtchangeposition == tr) {
+if (leghtchangeposition == true) {
  
    rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed*1;
    ball = false ;
@@ -65,18 +64,18 @@ if (olharplayer  ) {
 rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed *1;
 ball = false ;
 }
-if (atacando == tr) {
+if (atacando == true) {
 	   moveSpeed = 1.5f ;
 }
 
-if (anadardirPlayer == tr) {
+if (anadardirPlayer == true) {
 	   moveSpeed = 5 ;
 	   animation.Stop();
 }
 
 
 
-if (attackanim == tr) moveSpeed = 0.1f ; 
+if (attackanim == true) moveSpeed = 0.1f ; 
 
 if(inimigovida==0){
 GameObject CoinPrefab = EspCoinPrefabs[Random.Range(0, EspCoinPrefabs.Length)];

@@ -55,9 +55,8 @@ public class enemi2 : MonoBehaviour
     
     public virtual void Update()
     {
-        bool yes = true;
         enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
-        if (leghtchangeposition == yes)
+        if (leghtchangeposition == true)
         {
             rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
             ball = false;
@@ -67,7 +66,7 @@ public class enemi2 : MonoBehaviour
             rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
             ball = false;
         }
-        if (attackanim == yes) moveSpeed = 0.01f;
+        if (attackanim == true) moveSpeed = 0.01f;
         GameObject go;
         if (inimigovida == 0)
         {

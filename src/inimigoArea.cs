@@ -24,12 +24,11 @@ using System; using UnityEngine; using UnityScript.Lang; [Serializable] public c
 
 	public virtual void Update()
 	{
-		bool on = true;
 		// Reloaded every frame, so MenosVida increments the currently saved count.
 		enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
 		// Facing follows velocity, so the steering and bounce branches below also turn the enemy.
 		transform.rotation = Quaternion.LookRotation(rigidbody.velocity.normalized);
-		if (leghtchangeposition == on)
+		if (leghtchangeposition == true)
 		{
 			rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
 			ball = false;
@@ -41,7 +40,7 @@ using System; using UnityEngine; using UnityScript.Lang; [Serializable] public c
 			rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 3;
 			ball = false;
 		}
-		if (attackanim == on)
+		if (attackanim == true)
 			moveSpeed = 0.1f;
 		// Only exactly zero destroys the object; MenosVida has already dropped its coin.
 		if (inimigovida == 0)

@@ -91,25 +91,24 @@ public void Awake()
  
 public void Update()//O update que controla toda a movimentação, quando ele vai atacar, kunay, etc
 {
-	bool ps = true;
 
 	velo = rigidbody.velocity;
 
     enemiesmortos = PlayerPrefs.GetInt ("inimigosmortos");
-	if(kunfuma == ps)
+	if(kunfuma == true)
 	{
 		animation.Play("enemi_Jutsu");
         moveSpeed = 0.1f;
 	}
 
-	if(leghtchangeposition == ps)
+	if(leghtchangeposition == true)
 	{
 
      rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1.5f;
 		ball = false;
 	}
 
-	if(atacando == ps)
+	if(atacando == true)
 	{
 		animation.Play("enemi_Andar");
 	}

@@ -27,8 +27,6 @@ public class pause : MonoBehaviour
 
 	
 	public virtual void  Update (){
-	bool a;
-	a = true;	
 	// The else-if stops one tap from pausing and unpausing in the same frame. Update still runs
 	// while timeScale is 0, so these checks keep working while paused.
 	if(Input.GetMouseButtonDown(0) && BotaoPause.HitTest(Input.mousePosition) && paused == false)       
@@ -41,7 +39,7 @@ public class pause : MonoBehaviour
     }
 	
 	//Continuar
-	else if(Input.GetMouseButtonDown(0) && BotaoPause.HitTest(Input.mousePosition) && paused == a)  
+	else if(Input.GetMouseButtonDown(0) && BotaoPause.HitTest(Input.mousePosition) && paused == true)  
     {
      paused = false;
      Pausedtext.active = false;
@@ -52,7 +50,7 @@ public class pause : MonoBehaviour
 	//Fim Continuar
 	
 	// Menu
-	if(Input.GetMouseButtonDown(0) && Menub.HitTest(Input.mousePosition) && Menub.active == a)  
+	if(Input.GetMouseButtonDown(0) && Menub.HitTest(Input.mousePosition) && Menub.active == true)  
     {
     	PlayerPrefs.Save();
     Application.LoadLevel ("SelectCharacter");
@@ -61,7 +59,7 @@ public class pause : MonoBehaviour
     //Fim Menu
     
     //Returnb
-    if(Input.GetMouseButtonDown(0) && Returnb.HitTest(Input.mousePosition) && paused == a && Returnb.active == a)  
+    if(Input.GetMouseButtonDown(0) && Returnb.HitTest(Input.mousePosition) && paused == true && Returnb.active == true)  
     {
     paused = false;
     Pausedtext.active = false;

@@ -57,7 +57,6 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		var verdadeiro = true;
 		var foo = 0;
 		for (; foo < ((System.Array)this.enemies).Length; foo++)
 		{
@@ -67,7 +66,7 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 				this.Spawnbool = true;
 			}
 		}
-		if (this.Spawnbool == verdadeiro && foo == 0 && !this.Spawning)
+		if (this.Spawnbool == true && foo == 0 && !this.Spawning)
 		{
 			this.StartCoroutine_Auto(this.Spawn());
 			this.Spawnbool = false;
@@ -82,7 +81,7 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 				this.Spawnbool2 = true;
 			}
 		}
-		if (this.Spawnbool2 == verdadeiro && foo_2 == this.aai)
+		if (this.Spawnbool2 == true && foo_2 == this.aai)
 		{
 			this.Spawn2();
 			this.Spawnbool2 = false;
