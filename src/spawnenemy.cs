@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class spawnenemy : UnityEngine.MonoBehaviour
@@ -58,7 +57,7 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		var foo = 0;
-		for (; foo < ((System.Array)this.enemies).Length; foo++)
+		for (; foo < this.enemies.Length; foo++)
 		{
 			this.ac = foo;
 			if (foo == 0)
@@ -68,12 +67,12 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 		}
 		if (this.Spawnbool == true && foo == 0 && !this.Spawning)
 		{
-			this.StartCoroutine_Auto(this.Spawn());
+			this.StartCoroutine(this.Spawn());
 			this.Spawnbool = false;
 			UnityEngine.Debug.Log("IIIIIIIIIINNNNNNNNNNNNNNVVVVVVk");
 		}
 		var foo_2 = 0;
-		for (; foo_2 < ((System.Array)this.enemies).Length; foo_2++)
+		for (; foo_2 < this.enemies.Length; foo_2++)
 		{
 			this.ac2 = foo_2;
 			if (foo_2 == this.aai)
@@ -96,8 +95,8 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 		for (var a = 0; a < this.amountEnemies; a++)
 		{
 			yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(this.yieldTimeMin, this.yieldTimeMax));
-			var prefab = this.enemyPrefabs[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(this.enemyPrefabs))];
-			var spawnPoint = this.spawnPoints[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(this.spawnPoints))];
+			var prefab = this.enemyPrefabs[UnityEngine.Random.Range(0, this.enemyPrefabs.Length)];
+			var spawnPoint = this.spawnPoints[UnityEngine.Random.Range(0, this.spawnPoints.Length)];
 			UnityEngine.Object.Instantiate(prefab, spawnPoint.position, this.Mira.rotation);
 		}
 		this.Spawning = false;
@@ -109,8 +108,8 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 		this.Spawnbool = false;
 		for (var a = 0; a < this.amountEnemies - this.aai; a++)
 		{
-			var prefab = this.enemyPrefabs[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(this.enemyPrefabs))];
-			var spawnPoint = this.spawnPoints[UnityEngine.Random.Range(0, UnityScript.Lang.Extensions.get_length(this.spawnPoints))];
+			var prefab = this.enemyPrefabs[UnityEngine.Random.Range(0, this.enemyPrefabs.Length)];
+			var spawnPoint = this.spawnPoints[UnityEngine.Random.Range(0, this.spawnPoints.Length)];
 			UnityEngine.Object.Instantiate(prefab, spawnPoint.position, Mira.rotation);
 			UnityEngine.Debug.Log("AA1");
 		}

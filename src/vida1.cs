@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class vida1 : UnityEngine.MonoBehaviour
@@ -101,7 +100,7 @@ public class vida1 : UnityEngine.MonoBehaviour
 		for (var a = 0; a < n; a++)
 		{
 			var o = ((UnityEngine.GUITexture) UnityEngine.Object.Instantiate(this.coracaoprefab, new UnityEngine.Vector3(0.050f, 0.900f, 0), this.transform.rotation));
-			o.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("coracaoClone", this.nextNameNumber);
+			o.name = "coracaoClone" + this.nextNameNumber;
 			this.nextNameNumber++;
 		}
 	}

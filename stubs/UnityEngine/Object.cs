@@ -177,7 +177,6 @@ namespace UnityEngine
             Scene.Advance(co);
             return co;
         }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
         public Coroutine StartCoroutine(string methodName)
         {
             return StartCoroutine((IEnumerator)Scene.Send(this, methodName, false));

@@ -155,11 +155,3 @@ namespace UnityEngine
         public static void Log(object message) { Console.WriteLine(message); }
     }
 }
-
-namespace UnityScript.Lang
-{
-    public static class Extensions
-    {
-        public static int get_length(System.Array a) { return a.Length; }
-    }
-}
