@@ -84,8 +84,8 @@ public class Enemi3 : MonoBehaviour
             MenosVida();
             Destroy(gameObject);
         }
-        if (!(moveSpeed >= 1)) animation.CrossFade("voo_parado");
-        if (!(moveSpeed < 1.5)) animation.CrossFade("voo");
+        if (moveSpeed < 1) animation.CrossFade("voo_parado");
+        if (moveSpeed >= 1.5) animation.CrossFade("voo");
         z = rigidbody.velocity.z;
         Vector3 velocity;
         if (ball)
@@ -94,11 +94,11 @@ public class Enemi3 : MonoBehaviour
             rigidbody.velocity = velocity;
         }
         if (rigidbody.velocity == Vector3.zero) rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
-        if (!(moveSpeed <= 1.5)) moveSpeed = 1.5f;
+        if (moveSpeed > 1.5) moveSpeed = 1.5f;
         if ((Player)) loc = Player.transform.position;
         destinationDistance = Vector3.Distance(destinationPosition, myTransform.position);
-        if (!(destinationDistance >= 20)) StartCoroutine(atacar());
-        if (!(destinationDistance <= 20)) animation.Stop();
+        if (destinationDistance < 20) StartCoroutine(atacar());
+        if (destinationDistance > 20) animation.Stop();
         destinationPosition = loc;
         Quaternion rotation;
         if (Player)

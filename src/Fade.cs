@@ -32,7 +32,7 @@ public class Fade : MonoBehaviour
             color = guia.color;
             color.a = lerp;
             guia.color = color;
-            if (!(Tim <= fadeTim))
+            if (Tim > fadeTim)
             {
                 Tim = 0;
                 FadeIn = false;
@@ -44,7 +44,7 @@ public class Fade : MonoBehaviour
             color = guia.color;
             color.a = lerp;
             guia.color = color;
-            if (!(Tim <= fadeTim))
+            if (Tim > fadeTim)
             {
                 Tim = 0;
                 FadeOut = false;

@@ -75,8 +75,8 @@ public class enemi2 : MonoBehaviour
             MenosVida();
             Destroy(gameObject);
         }
-        if (!(moveSpeed >= 1)) animation.CrossFade("Nave_Voo");
-        if (!(moveSpeed < 1.5)) animation.CrossFade("Nave_Voo_001");
+        if (moveSpeed < 1) animation.CrossFade("Nave_Voo");
+        if (moveSpeed >= 1.5) animation.CrossFade("Nave_Voo_001");
         z = rigidbody.velocity.z;
         Vector3 velocity;
         if (ball)
@@ -85,11 +85,11 @@ public class enemi2 : MonoBehaviour
             rigidbody.velocity = velocity;
         }
         if (rigidbody.velocity == Vector3.zero) rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
-        if (!(moveSpeed <= 1.5)) moveSpeed = 1.5f;
+        if (moveSpeed > 1.5) moveSpeed = 1.5f;
         if ((Player)) loc = Player.transform.position;
         destinationDistance = Vector3.Distance(destinationPosition, myTransform.position);
-        if (!(destinationDistance >= 20)) StartCoroutine(atacar());
-        if (!(destinationDistance <= 20)) animation.Stop();
+        if (destinationDistance < 20) StartCoroutine(atacar());
+        if (destinationDistance > 20) animation.Stop();
         destinationPosition = loc;
         Quaternion rotation;
         if (Player)

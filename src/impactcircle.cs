@@ -25,6 +25,6 @@ public class impactcircle : MonoBehaviour
         scaleAfter.z = scaleZ;
         gameObject.transform.localScale = scaleAfter;
         x += Time.deltaTime * tim;
-        if (!(x <= maxy)) x = maxy;
+        if (x > maxy) x = maxy;
     }
 }

@@ -57,14 +57,14 @@ using System; using UnityEngine; [Serializable] public class inimigoArea : MonoB
 		}
 		// Collisions add 1, so after a hit at 1.5 the branch above uses 2.5 for that frame before
 		// this clamps it back.
-		if (!(moveSpeed <= 1.5f))
+		if (moveSpeed > 1.5f)
 			moveSpeed = 1.5f;
 		Player = GameObject.FindGameObjectWithTag("Player").transform;
 		loc = Player.transform.position;
 		// Measured to last frame's player position, since destinationPosition is updated only
 		// after this check.
 		destinationDistance = Vector3.Distance(destinationPosition, myTransform.position);
-		if (!(destinationDistance >= 20.0f))
+		if (destinationDistance < 20.0f)
 			StartCoroutine(atacar());
 		destinationPosition = loc;
 	}

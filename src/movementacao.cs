@@ -330,7 +330,7 @@ public class movementacao : MonoBehaviour
     {
         dist = Vector2.Distance(midPoint, endPoint);
         Vector2 rz;
-        if (!(Vector2.Distance(midPoint, endPoint) <= maxDistance))
+        if (Vector2.Distance(midPoint, endPoint) > maxDistance)
         {
             dirVector = endPoint - midPoint;
             dirVector.Normalize();
