@@ -49,12 +49,12 @@ public class Controles : MonoBehaviour
 					if (!tocouAnalogico)
 					{
 						//mover o analogico(apenas para demonstrar)
-						Rect InlineRect0 = Analogico.guiTexture.pixelInset;
-						InlineRect0.x = PosClique.x - Screen.width / 2 - Limite.guiTexture.pixelInset.width / 2;
-						Analogico.guiTexture.pixelInset = InlineRect0;
-						Rect InlineRect1 = Analogico.guiTexture.pixelInset;
-						InlineRect1.y = PosClique.y - Screen.height / 2 - Limite.guiTexture.pixelInset.height / 2;
-						Analogico.guiTexture.pixelInset = InlineRect1;
+						Rect inset = Analogico.guiTexture.pixelInset;
+						inset.x = PosClique.x - Screen.width / 2 - Limite.guiTexture.pixelInset.width / 2;
+						Analogico.guiTexture.pixelInset = inset;
+						inset = Analogico.guiTexture.pixelInset;
+						inset.y = PosClique.y - Screen.height / 2 - Limite.guiTexture.pixelInset.height / 2;
+						Analogico.guiTexture.pixelInset = inset;
 						tocouAnalogico = true;
 						AcelAtual = Mathf.Lerp(AcelAtual,Move(PosClique.y,PosLimite.y,Limite.guiTexture.pixelInset.height / 2),Time.deltaTime);
 						RotAtual = Mathf.Lerp(RotAtual,Rot(PosClique.x,PosLimite.x,Limite.guiTexture.pixelInset.width / 2),Time.deltaTime);
@@ -67,14 +67,12 @@ public class Controles : MonoBehaviour
 		if (!tocouAnalogico)
 		{
 			//alterar posicao do botao analogico
-			Rect InlineRect2 = Analogico.guiTexture.pixelInset;
-			Rect InlineRect3 = Limite.guiTexture.pixelInset;
-			InlineRect2.x = InlineRect3.position.x;
-			Analogico.guiTexture.pixelInset = InlineRect2;
-			Rect InlineRect4 = Analogico.guiTexture.pixelInset;
-			Rect InlineRect5 = Limite.guiTexture.pixelInset;
-			InlineRect4.y = InlineRect5.position.y;
-			Analogico.guiTexture.pixelInset = InlineRect4;
+			Rect inset = Analogico.guiTexture.pixelInset;
+			inset.x = Limite.guiTexture.pixelInset.position.x;
+			Analogico.guiTexture.pixelInset = inset;
+			inset = Analogico.guiTexture.pixelInset;
+			inset.y = Limite.guiTexture.pixelInset.position.y;
+			Analogico.guiTexture.pixelInset = inset;
 			AcelAtual = Mathf.Lerp(AcelAtual,0,Time.deltaTime);
 			RotAtual = Mathf.Lerp(RotAtual,0,Time.deltaTime);
 		}

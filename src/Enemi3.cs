@@ -50,10 +50,8 @@ public class Enemi3 : MonoBehaviour
     
     public virtual void Start()
     {
-        float y;
-        y = Playerr.transform.position.y + 0.01f;
         Vector3 position = transform.position;
-        position.y = y;
+        position.y = Playerr.transform.position.y + 0.01f;
         transform.position = position;
         rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed;
     }
@@ -76,10 +74,9 @@ public class Enemi3 : MonoBehaviour
             animation.Play("Kiblast");
             moveSpeed = 0.01f;
         }
-        GameObject go;
         if (inimigovida == 0)
         {
-            go = EspCoinPrefabs[UnityEngine.Random.Range(0, (EspCoinPrefabs.Length))];
+            GameObject go = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
             Instantiate(go, transform.position, transform.rotation);
             MenosVida();
             Destroy(gameObject);
@@ -87,23 +84,19 @@ public class Enemi3 : MonoBehaviour
         if (moveSpeed < 1) animation.CrossFade("voo_parado");
         if (moveSpeed >= 1.5) animation.CrossFade("voo");
         z = rigidbody.velocity.z;
-        Vector3 velocity;
         if (ball)
         {
-            velocity = rigidbody.velocity.normalized * moveSpeed * 1;
-            rigidbody.velocity = velocity;
+            rigidbody.velocity = rigidbody.velocity.normalized * moveSpeed * 1;
         }
         if (rigidbody.velocity == Vector3.zero) rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
         if (moveSpeed > 1.5) moveSpeed = 1.5f;
-        if ((Player)) loc = Player.transform.position;
+        if (Player) loc = Player.transform.position;
         destinationDistance = Vector3.Distance(destinationPosition, myTransform.position);
         if (destinationDistance < 20) StartCoroutine(atacar());
         if (destinationDistance > 20) animation.Stop();
         destinationPosition = loc;
-        Quaternion rotation;
         if (Player)
         {
-            rotation = Quaternion.LookRotation(Player.position - myTransform.position);
             transform.rotation = Quaternion.LookRotation(rigidbody.velocity.normalized);
         }
     }
@@ -188,8 +181,7 @@ public class Enemi3 : MonoBehaviour
         attackanim = true;
         olharplayer = true;
         yield return new WaitForSeconds(1);
-        GameObject clone;
-        clone = (GameObject)Instantiate(Kiblast, target.transform.position, target.transform.rotation);
+        GameObject clone = (GameObject)Instantiate(Kiblast, target.transform.position, target.transform.rotation);
         clone.transform.position = target.transform.position;
         clone.rigidbody.AddForce(clone.transform.forward * 100);
         olharplayer = false;
@@ -207,14 +199,12 @@ public class Enemi3 : MonoBehaviour
         if (rand == 0)
         {
             yield return new WaitForSeconds(0);
-            GameObject clone;
-            clone = (GameObject)Instantiate(DestructBall, transform.position, transform.rotation);
+            Instantiate(DestructBall, transform.position, transform.rotation);
         }
         if (rand == 1)
         {
             yield return new WaitForSeconds(0.5f);
-            GameObject clone1;
-            clone1 = (GameObject)Instantiate(Kiblast, transform.position, transform.rotation);
+            GameObject clone1 = (GameObject)Instantiate(Kiblast, transform.position, transform.rotation);
             clone1.rigidbody.AddForce(clone1.transform.forward * 100);
         }
         olharplayer = false;

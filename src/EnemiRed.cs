@@ -79,9 +79,8 @@ public class EnemiRed : MonoBehaviour{
 		StartCoroutine(active());
 	}
 	public void Start(){
-		float y = Playerr.transform.position.y + 0.01f;
 		Vector3 posy = transform.position;
-		posy.y = y;
+		posy.y = Playerr.transform.position.y + 0.01f;
 		transform.position = posy;
 		rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed;
 		
@@ -125,8 +124,7 @@ public class EnemiRed : MonoBehaviour{
 		z = rigidbody.velocity.z;
 
 		if(ball){
-			Vector3 BALL = rigidbody.velocity.normalized * moveSpeed * 1;
-			rigidbody.velocity = BALL;
+			rigidbody.velocity = rigidbody.velocity.normalized * moveSpeed * 1;
 			}
 		if (rigidbody.velocity == Vector3.zero) {
 			rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;

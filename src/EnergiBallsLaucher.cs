@@ -26,8 +26,7 @@ public class EnergiBallsLaucher : MonoBehaviour
         while (i < max)
         {
             yield return new WaitForSeconds(tim);
-            GameObject kb;
-            kb = (GameObject)Instantiate(Kiblast, target[i].transform.position, target[i].transform.rotation);
+            GameObject kb = (GameObject)Instantiate(Kiblast, target[i].transform.position, target[i].transform.rotation);
             kb.rigidbody.velocity = target[i].transform.forward * kiblastvelocity;
             i++;
         }

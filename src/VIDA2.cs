@@ -90,9 +90,9 @@ public class vida2 : UnityEngine.MonoBehaviour
 
 	public virtual void m()
 	{
-		var a = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.coracaoprefab, new UnityEngine.Vector3(0.050f, 0.900f, 0), this.transform.rotation));
-		var b = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.coracaoprefab1, new UnityEngine.Vector3(0.050f, 0.900f, 0), this.transform.rotation));
-		var c = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.coracaoprefab2, new UnityEngine.Vector3(0.050f, 0.900f, 0), this.transform.rotation));
+		UnityEngine.Object.Instantiate(this.coracaoprefab, new UnityEngine.Vector3(0.050f, 0.900f, 0), this.transform.rotation);
+		UnityEngine.Object.Instantiate(this.coracaoprefab1, new UnityEngine.Vector3(0.050f, 0.900f, 0), this.transform.rotation);
+		UnityEngine.Object.Instantiate(this.coracaoprefab2, new UnityEngine.Vector3(0.050f, 0.900f, 0), this.transform.rotation);
 	}
 
 	public virtual void Main()

@@ -79,7 +79,7 @@ if (attackanim == true) moveSpeed = 0.1f ;
 
 if(inimigovida==0){
 GameObject CoinPrefab = EspCoinPrefabs[Random.Range(0, EspCoinPrefabs.Length)];
-var explode =Instantiate(CoinPrefab, transform.position,  transform.rotation );
+Instantiate(CoinPrefab, transform.position,  transform.rotation );
 
 MenosVida();
 Destroy(gameObject);
@@ -101,8 +101,7 @@ if(moveSpeed >= 1.5f) animation.CrossFade("Nave_Voo_001");
 
 z= rigidbody.velocity.z;
 if ( ball) {
-var an = rigidbody.velocity.normalized *moveSpeed*1;
-rigidbody.velocity = an ; }
+rigidbody.velocity = rigidbody.velocity.normalized *moveSpeed*1; }
 
 
 if (rigidbody.velocity == Vector3.zero) rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed*1;
@@ -130,8 +129,6 @@ if ((destinationDistance <=20)) animation.Stop();
 destinationPosition= loc;
 if(Player)
 		{
-Quaternion w = new Quaternion();
-w = Quaternion.LookRotation(Player.position - myTransform.position);
 
 
 		transform.rotation = Quaternion.LookRotation(rigidbody.velocity.normalized);

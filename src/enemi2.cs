@@ -45,10 +45,8 @@ public class enemi2 : MonoBehaviour
     
     public virtual void Start()
     {
-        float y;
-        y = Playerr.transform.position.y + 0.01f;
         Vector3 position = transform.position;
-        position.y = y;
+        position.y = Playerr.transform.position.y + 0.01f;
         transform.position = position;
         rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed;
     }
@@ -67,10 +65,9 @@ public class enemi2 : MonoBehaviour
             ball = false;
         }
         if (attackanim == true) moveSpeed = 0.01f;
-        GameObject go;
         if (inimigovida == 0)
         {
-            go = EspCoinPrefabs[UnityEngine.Random.Range(0, (EspCoinPrefabs.Length))];
+            GameObject go = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
             Instantiate(go, transform.position, transform.rotation);
             MenosVida();
             Destroy(gameObject);
@@ -78,23 +75,19 @@ public class enemi2 : MonoBehaviour
         if (moveSpeed < 1) animation.CrossFade("Nave_Voo");
         if (moveSpeed >= 1.5) animation.CrossFade("Nave_Voo_001");
         z = rigidbody.velocity.z;
-        Vector3 velocity;
         if (ball)
         {
-            velocity = rigidbody.velocity.normalized * moveSpeed * 1;
-            rigidbody.velocity = velocity;
+            rigidbody.velocity = rigidbody.velocity.normalized * moveSpeed * 1;
         }
         if (rigidbody.velocity == Vector3.zero) rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 1;
         if (moveSpeed > 1.5) moveSpeed = 1.5f;
-        if ((Player)) loc = Player.transform.position;
+        if (Player) loc = Player.transform.position;
         destinationDistance = Vector3.Distance(destinationPosition, myTransform.position);
         if (destinationDistance < 20) StartCoroutine(atacar());
         if (destinationDistance > 20) animation.Stop();
         destinationPosition = loc;
-        Quaternion rotation;
         if (Player)
         {
-            rotation = Quaternion.LookRotation(Player.position - myTransform.position);
             transform.rotation = Quaternion.LookRotation(rigidbody.velocity.normalized);
         }
     }
@@ -179,8 +172,7 @@ public class enemi2 : MonoBehaviour
         attackanim = true;
         olharplayer = true;
         yield return new WaitForSeconds(1);
-        GameObject clone;
-        clone = (GameObject)Instantiate(Kiblast, target.transform.position, target.transform.rotation);
+        GameObject clone = (GameObject)Instantiate(Kiblast, target.transform.position, target.transform.rotation);
         clone.transform.position = target.transform.position;
         clone.rigidbody.AddForce(clone.transform.forward * 100);
         olharplayer = false;
@@ -195,8 +187,7 @@ public class enemi2 : MonoBehaviour
         attackanim = true;
         olharplayer = true;
         yield return new WaitForSeconds(0);
-        GameObject clone;
-        clone = (GameObject)Instantiate(RiseAttack, transform.position, transform.rotation);
+        GameObject clone = (GameObject)Instantiate(RiseAttack, transform.position, transform.rotation);
         Rise sc = (Rise)clone.GetComponent(typeof(Rise));
         sc.target = gameObject.transform;
         clone.transform.position = transform.position;

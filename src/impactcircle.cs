@@ -16,14 +16,12 @@ public class impactcircle : MonoBehaviour
     public virtual void Update()
     {
         if (obj == null) Destroy(gameObject);
-        float scaleX = x;
         Vector3 scale = gameObject.transform.localScale;
-        scale.x = scaleX;
+        scale.x = x;
         gameObject.transform.localScale = scale;
-        float scaleZ = x;
-        Vector3 scaleAfter = gameObject.transform.localScale;
-        scaleAfter.z = scaleZ;
-        gameObject.transform.localScale = scaleAfter;
+        scale = gameObject.transform.localScale;
+        scale.z = x;
+        gameObject.transform.localScale = scale;
         x += Time.deltaTime * tim;
         if (x > maxy) x = maxy;
     }

@@ -48,12 +48,10 @@ using System; using UnityEngine; [Serializable] public class inimigoArea : MonoB
 			UnityEngine.Object.Destroy(gameObject);
 		}
 		z = rigidbody.velocity.z;
-		Vector3 force;
 		// Keeps the current heading but rescales it to moveSpeed, so collision bounces persist.
 		if (ball)
 		{
-			force = rigidbody.velocity.normalized * moveSpeed * 1;
-			rigidbody.velocity = force;
+			rigidbody.velocity = rigidbody.velocity.normalized * moveSpeed * 1;
 		}
 		// Collisions add 1, so after a hit at 1.5 the branch above uses 2.5 for that frame before
 		// this clamps it back.

@@ -173,11 +173,9 @@ public class movementacao : MonoBehaviour
         raio = Limite.guiTexture.pixelInset.width / 2;
 
         Vector2 delta = new Vector2();
-        Touch[] touches;
-        touches = Input.touches;
         // Each touch is checked against every touch index, so a button fires only if touch i has
         // just begun and the outer touch also lies on that button.
-        foreach (Touch touch in touches)
+        foreach (Touch touch in Input.touches)
         {
             int i = 0;
             while (i < Input.touchCount)
@@ -236,19 +234,15 @@ public class movementacao : MonoBehaviour
                         distancia = Vector2.Distance(PosClique, PosLimite);
                         a = Limite.guiTexture.pixelInset.width / 2;
                         b = Limite.guiTexture.pixelInset.height / 2;
-                        float x;
                         // This puts the knob's inset at the finger minus the screen centre minus
                         // the ring's half width. The knob is centred on the finger only if it is
                         // the same width as the ring.
-                        x = PosClique.x - Screen.width / 2 - Limite.guiTexture.pixelInset.width / 2;
-                        var pixelInset8 = Analogico.guiTexture.pixelInset;
-                        pixelInset8.x = x;
-                        Analogico.guiTexture.pixelInset = pixelInset8;
-                        float y;
-                        y = PosClique.y - Screen.height / 2 - Limite.guiTexture.pixelInset.height / 2;
-                        var pixelInset9 = Analogico.guiTexture.pixelInset;
-                        pixelInset9.y = y;
-                        Analogico.guiTexture.pixelInset = pixelInset9;
+                        Rect inset = Analogico.guiTexture.pixelInset;
+                        inset.x = PosClique.x - Screen.width / 2 - Limite.guiTexture.pixelInset.width / 2;
+                        Analogico.guiTexture.pixelInset = inset;
+                        inset = Analogico.guiTexture.pixelInset;
+                        inset.y = PosClique.y - Screen.height / 2 - Limite.guiTexture.pixelInset.height / 2;
+                        Analogico.guiTexture.pixelInset = inset;
                         delta = new Vector2();
                         delta = Analogico.guiTexture.pixelInset.position - Limite.guiTexture.pixelInset.position;
                         // Continuing the example, a finger at x = 250 gives an inset of -200 and a
@@ -256,9 +250,9 @@ public class movementacao : MonoBehaviour
                         // knob rests on the ring's edge.
                         delta = Vector2.ClampMagnitude(delta, raio);
                         Vector2 pos = delta + Limite.guiTexture.pixelInset.position;
-                        var pixelInset10 = Analogico.guiTexture.pixelInset;
-                        pixelInset10.position = pos;
-                        Analogico.guiTexture.pixelInset = pixelInset10;
+                        inset = Analogico.guiTexture.pixelInset;
+                        inset.position = pos;
+                        Analogico.guiTexture.pixelInset = inset;
                         Debug.Log(PosLimite);
                         Debug.Log(PosClique);
                         // Move and Rot scale the finger's offset from the ring centre by the half
@@ -279,13 +273,13 @@ public class movementacao : MonoBehaviour
             // With no joystick touch, the knob snaps back to the ring's inset and the eased values
             // decay toward zero.
             float PosXAnalogico = Limite.guiTexture.pixelInset.position.x;
-            var pixelInset11 = Analogico.guiTexture.pixelInset;
-            pixelInset11.x = PosXAnalogico;
-            Analogico.guiTexture.pixelInset = pixelInset11;
+            Rect inset = Analogico.guiTexture.pixelInset;
+            inset.x = PosXAnalogico;
+            Analogico.guiTexture.pixelInset = inset;
             float PosYAnalogico = Limite.guiTexture.pixelInset.position.y;
-            var pixelInset12 = Analogico.guiTexture.pixelInset;
-            pixelInset12.y = PosYAnalogico;
-            Analogico.guiTexture.pixelInset = pixelInset12;
+            inset = Analogico.guiTexture.pixelInset;
+            inset.y = PosYAnalogico;
+            Analogico.guiTexture.pixelInset = inset;
             AcelAtual = Mathf.Lerp(AcelAtual, 0, Time.deltaTime);
             RotAtual = Mathf.Lerp(RotAtual, 0, Time.deltaTime);
         }
@@ -306,7 +300,6 @@ public class movementacao : MonoBehaviour
     public virtual float Move(float PosMy, float PosAy, float TamA)
     {
         float c;
-        c = default(float);
         // Example: a finger 25 pixels above the centre of a ring with half height 50 gives 0.5 *
         // MaxAcel. A finger outside the ring can exceed MaxAcel, because the offset is not
         // clamped.
@@ -317,7 +310,6 @@ public class movementacao : MonoBehaviour
     public virtual float Rot(float PosMx, float PosAx, float TamA)
     {
         float c;
-        c = default(float);
         c = ((PosMx - PosAx) / TamA) * MaxRot;
         return c;
     }
