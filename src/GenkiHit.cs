@@ -14,8 +14,8 @@ public class GenkiHit : MonoBehaviour {
 	public virtual void OnTriggerEnter (Collider collision) {
 		if (collision.gameObject.name == "inimigoNave1(Clone)")
 		{
-			GameObject player = collision.gameObject;
-			enemi monster = (enemi)player.GetComponent(typeof(enemi));
+			GameObject enemy = collision.gameObject;
+			enemi monster = (enemi)enemy.GetComponent(typeof(enemi));
 			monster.inimigovida -= 10;
 			Object.Instantiate(hit, transform.position, transform.rotation);
 			Object.Instantiate(hit1, transform.position, transform.rotation);
@@ -24,8 +24,8 @@ public class GenkiHit : MonoBehaviour {
 		}
 		if (collision.gameObject.name == "inimigoNave2(Clone)")
 		{
-			GameObject player = collision.gameObject;
-			enemi monster = (enemi)player.GetComponent(typeof(enemi));
+			GameObject enemy = collision.gameObject;
+			enemi monster = (enemi)enemy.GetComponent(typeof(enemi));
 			monster.inimigovida -= 10;
 			Object.Instantiate(hit, transform.position, transform.rotation);
 			Object.Instantiate(hit1, transform.position, transform.rotation);
@@ -34,8 +34,8 @@ public class GenkiHit : MonoBehaviour {
 		}
 		if (collision.gameObject.name == "inimigoNave3(Clone)")
 		{
-			GameObject player = collision.gameObject;
-			enemi monster = (enemi)player.GetComponent(typeof(enemi));
+			GameObject enemy = collision.gameObject;
+			enemi monster = (enemi)enemy.GetComponent(typeof(enemi));
 			monster.inimigovida -= 10;
 			Object.Instantiate(hit, transform.position, transform.rotation);
 			Object.Instantiate(hit1, transform.position, transform.rotation);
@@ -44,8 +44,8 @@ public class GenkiHit : MonoBehaviour {
 		}
 		if (collision.gameObject.name == "inimigoNave4(Clone)")
 		{
-			GameObject player = collision.gameObject;
-			enemi2 monster = (enemi2)player.GetComponent(typeof(enemi2));
+			GameObject enemy = collision.gameObject;
+			enemi2 monster = (enemi2)enemy.GetComponent(typeof(enemi2));
 			monster.inimigovida -= 10;
 			Object.Instantiate(hit, transform.position, transform.rotation);
 			Object.Instantiate(hit1, transform.position, transform.rotation);
@@ -54,8 +54,8 @@ public class GenkiHit : MonoBehaviour {
 		}
 		if (collision.gameObject.name == "inimigoNave5(Clone)")
 		{
-			GameObject player = collision.gameObject;
-			enemi monster = (enemi)player.GetComponent(typeof(enemi));
+			GameObject enemy = collision.gameObject;
+			enemi monster = (enemi)enemy.GetComponent(typeof(enemi));
 			monster.inimigovida -= 10;
 			Object.Instantiate(hit, transform.position, transform.rotation);
 			Object.Instantiate(hit1, transform.position, transform.rotation);
@@ -64,8 +64,8 @@ public class GenkiHit : MonoBehaviour {
 		}
 		if (collision.gameObject.name == "Inimigo1(Clone)")
 		{
-			GameObject player = collision.gameObject;
-			Enemi3 monster = (Enemi3)player.GetComponent(typeof(Enemi3));
+			GameObject enemy = collision.gameObject;
+			Enemi3 monster = (Enemi3)enemy.GetComponent(typeof(Enemi3));
 			monster.inimigovida -= 10;
 			Object.Instantiate(hit, transform.position, transform.rotation);
 			Object.Instantiate(hit1, transform.position, transform.rotation);
@@ -74,8 +74,8 @@ public class GenkiHit : MonoBehaviour {
 		}
 		if (collision.gameObject.name == "Inimigo2(Clone)")
 		{
-			GameObject player = collision.gameObject;
-			Enemi4 monster = (Enemi4)player.GetComponent(typeof(Enemi4));
+			GameObject enemy = collision.gameObject;
+			Enemi4 monster = (Enemi4)enemy.GetComponent(typeof(Enemi4));
 			monster.inimigovida -= 10;
 			Object.Instantiate(hit, transform.position, transform.rotation);
 			Object.Instantiate(hit1, transform.position, transform.rotation);
@@ -84,8 +84,8 @@ public class GenkiHit : MonoBehaviour {
 		}
 		if (collision.gameObject.name == "Inimigo3(Clone)")
 		{
-			GameObject player = collision.gameObject;
-			EnemiRed monster = (EnemiRed)player.GetComponent(typeof(EnemiRed));
+			GameObject enemy = collision.gameObject;
+			EnemiRed monster = (EnemiRed)enemy.GetComponent(typeof(EnemiRed));
 			monster.inimigovida -= 10;
 			Object.Instantiate(hit, transform.position, transform.rotation);
 			Object.Instantiate(hit1, transform.position, transform.rotation);

@@ -18,8 +18,8 @@ public class ImpactWave : MonoBehaviour
     {
         if ((collision.gameObject.name == "Trunks(Clone)"))
         {
-            GameObject obj = collision.gameObject;
-            Trunks trunksScript = (Trunks)obj.GetComponent(typeof(Trunks));
+            GameObject trunksObject = collision.gameObject;
+            Trunks trunksScript = (Trunks)trunksObject.GetComponent(typeof(Trunks));
             trunksScript.vida = trunksScript.vida - 1;
             Instantiate(hit, collision.transform.position, transform.rotation);
             Destroy(gameObject);

@@ -21,8 +21,8 @@ public class KiblastEnemi : MonoBehaviour
     {
         if ((collision.gameObject.name == "Trunks(Clone)"))
         {
-            GameObject obj = collision.gameObject;
-            Trunks trunksScript = (Trunks)obj.GetComponent(typeof(Trunks));
+            GameObject trunksObject = collision.gameObject;
+            Trunks trunksScript = (Trunks)trunksObject.GetComponent(typeof(Trunks));
             trunksScript.VidaA();
             Instantiate(hit, transform.position, transform.rotation);
             Destroy(gameObject);

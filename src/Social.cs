@@ -13,7 +13,7 @@ public class Social : MonoBehaviour
 	
 	public virtual  void Awake()
 	{
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	public  virtual void Start() 

@@ -90,15 +90,13 @@ public class movementZetsu : MonoBehaviour
 
     public virtual void Update()
     {
-        bool @in;
-        @in = true;
         enemiesmortos = PlayerPrefs.GetInt("inimigosmortos");
-        (GetComponent<Transform>().rotation) = (Quaternion.LookRotation((GetComponent<Rigidbody>().velocity.normalized)));
+        GetComponent<Transform>().rotation = Quaternion.LookRotation(GetComponent<Rigidbody>().velocity.normalized);
         // While LGpos runs, the enemy charges at three times moveSpeed toward the target, and ball
         // is cleared so the bounce rescale below stops.
-        if (leghtchangeposition == @in)
+        if (leghtchangeposition == true)
         {
-            (GetComponent<Rigidbody>().velocity) = (destinationPosition - GetComponent<Transform>().position).normalized * moveSpeed * 3;
+            GetComponent<Rigidbody>().velocity = (destinationPosition - GetComponent<Transform>().position).normalized * moveSpeed * 3;
             ball = false;
         }
         if (inimigovida == 0)
@@ -108,13 +106,11 @@ public class movementZetsu : MonoBehaviour
         }
         Physics.IgnoreLayerCollision(10, 10, true);
         z = GetComponent<Rigidbody>().velocity.z;
-        Vector3 curVelNorm;
         // This runs before the clamp below. With moveSpeed 1.5, a collision raises it to 2.5, so
         // this frame's speed is 2.5 * 3 = 7.5. The next frame it is clamped to 1.5 * 3 = 4.5.
         if (ball)
         {
-            curVelNorm = GetComponent<Rigidbody>().velocity.normalized * moveSpeed * 3;
-            GetComponent<Rigidbody>().velocity = curVelNorm;
+            GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized * moveSpeed * 3;
         }
         if (moveSpeed > 1.5f)
         {
@@ -131,7 +127,7 @@ public class movementZetsu : MonoBehaviour
             // second after the enemy leaves the 20-unit range.
             StartCoroutine(atacar());
         }
-        destinationPosition = (loc);
+        destinationPosition = loc;
     }
 
     public virtual IEnumerator atacar()
@@ -190,22 +186,22 @@ public class movementZetsu : MonoBehaviour
 
         if (collision.gameObject.tag == "GroundedUp")
         {
-            (GetComponent<Rigidbody>().velocity) = (new Vector3(GetComponent<Rigidbody>().velocity.x, 0, -30));
+            GetComponent<Rigidbody>().velocity = new Vector3(GetComponent<Rigidbody>().velocity.x, 0, -30);
             Debug.Log("U");
         }
         if (collision.gameObject.tag == "GroundedRight")
         {
-            (GetComponent<Rigidbody>().velocity) = (new Vector3(x, 0, GetComponent<Rigidbody>().velocity.z + 10));
+            GetComponent<Rigidbody>().velocity = new Vector3(x, 0, GetComponent<Rigidbody>().velocity.z + 10);
             Debug.Log("R");
         }
         if (collision.gameObject.tag == "GroundedLeft")
         {
-            (GetComponent<Rigidbody>().velocity) = (new Vector3(xx, 0, GetComponent<Rigidbody>().velocity.z + 10));
+            GetComponent<Rigidbody>().velocity = new Vector3(xx, 0, GetComponent<Rigidbody>().velocity.z + 10);
             Debug.Log("L");
         }
         if (collision.gameObject.tag == "GroundedDown")
         {
-            (GetComponent<Rigidbody>().velocity) = (new Vector3(GetComponent<Rigidbody>().velocity.x, 0, 30));
+            GetComponent<Rigidbody>().velocity = new Vector3(GetComponent<Rigidbody>().velocity.x, 0, 30);
             Debug.Log("D");
         }
     }

@@ -78,24 +78,24 @@ animation["RaitonLightBolt"].speed = 1f;
  }
  
 public void Update()//O update que controla toda a movimentação, quando ele vai atacar, kunay, etc
-{bool ture = true;
+{
 
     enemiesmortos = PlayerPrefs.GetInt ("inimigosmortos");
 
-	if(kunfuma == ture)
+	if(kunfuma == true)
 	{
 		animation.Play("RaitonLightBolt");
         moveSpeed = 0.1f;
 	}
 
 transform.rotation = Quaternion.LookRotation (rigidbody.velocity.normalized);
-if(leghtchangeposition == ture)
+if(leghtchangeposition == true)
 	{
 		rigidbody.velocity = (destinationPosition - transform.position).normalized * moveSpeed * 3;
 		ball = false;
 	}
 
-	if(atacando == ture)
+	if(atacando == true)
 	{
 		
 		animation.Play("KunayInvestida");
@@ -119,8 +119,7 @@ animation.Play("rigAction");
 z = rigidbody.velocity.z;
 if(ball)
 {
-	Vector3 baseVec = rigidbody.velocity.normalized * moveSpeed * 3;
-	rigidbody.velocity = baseVec;
+	rigidbody.velocity = rigidbody.velocity.normalized * moveSpeed * 3;
 }
 if(moveSpeed > 75 || moveSpeed == 75)
 {

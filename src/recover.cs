@@ -95,7 +95,7 @@ public class recover : MonoBehaviour
 			AtivarMove = false;
 			if(Input.GetTouch(j).phase == TouchPhase.Began)
 			{
-				if (Botao.guiTexture.HitTest((Vector3)touch.position))
+				if (Botao.guiTexture.HitTest(touch.position))
 				{
 				kiblastanimation = true;
 				StartCoroutine (KiBlast ());
@@ -108,14 +108,14 @@ public class recover : MonoBehaviour
 		touchcount = j;
 		// Any touch inside area steers, whether or not it began on the knob. AtivarMove is set and
 		// then forces tocouAnalogico true, so the branch after the loop applies a velocity.
-		if (area.guiTexture.HitTest((Vector3)Input.GetTouch(touchcount).position))
+		if (area.guiTexture.HitTest(Input.GetTouch(touchcount).position))
 		{
 			AtivarMove = true;
 			if (AtivarMove) 
 				PosClique = Input.GetTouch(touchcount).position;
 			if(Input.GetTouch(touchcount).phase == TouchPhase.Began)
 			{
-				if (Analogico.guiTexture.HitTest((Vector3)touch.position))
+				if (Analogico.guiTexture.HitTest(touch.position))
 					tocouAnalogico = true;
 			}
 			if (tocouAnalogico) AtivarMove = true;

@@ -56,31 +56,31 @@ public class spawnenemy : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		var foo = 0;
-		for (; foo < this.enemies.Length; foo++)
+		var i = 0;
+		for (; i < this.enemies.Length; i++)
 		{
-			this.ac = foo;
-			if (foo == 0)
+			this.ac = i;
+			if (i == 0)
 			{
 				this.Spawnbool = true;
 			}
 		}
-		if (this.Spawnbool == true && foo == 0 && !this.Spawning)
+		if (this.Spawnbool == true && i == 0 && !this.Spawning)
 		{
 			this.StartCoroutine(this.Spawn());
 			this.Spawnbool = false;
 			UnityEngine.Debug.Log("IIIIIIIIIINNNNNNNNNNNNNNVVVVVVk");
 		}
-		var foo_2 = 0;
-		for (; foo_2 < this.enemies.Length; foo_2++)
+		var j = 0;
+		for (; j < this.enemies.Length; j++)
 		{
-			this.ac2 = foo_2;
-			if (foo_2 == this.aai)
+			this.ac2 = j;
+			if (j == this.aai)
 			{
 				this.Spawnbool2 = true;
 			}
 		}
-		if (this.Spawnbool2 == true && foo_2 == this.aai)
+		if (this.Spawnbool2 == true && j == this.aai)
 		{
 			this.Spawn2();
 			this.Spawnbool2 = false;
