@@ -6,7 +6,40 @@
  * from target. A player attack zeroes inimigovida, which spawns a coin and an explosion, saves the
  * kill count and lets Update destroy the object.
  */
-using System; using UnityEngine; [Serializable] public class inimigoArea : MonoBehaviour { public int inimigovida; public bool podeatacar; public int enemiesmortos; public GameObject explosao; public GameObject Kiblast; public GameObject Attack; public GameObject target; public bool atacando; public bool leghtchangeposition; public bool olharplayer; public Vector3 ab; public Transform Player; public GameObject Playerr; public Transform myTransform; public float destinationDistance; public Vector3 destinationPosition; public float moveSpeed; public float x; public float xx; public float z; public Vector3 loc; public bool ataque; public bool attackanim; public bool ball; public bool anadardirPlayer; public GameObject[] EspCoinPrefabs; public virtual void Awake()
+using System;
+using UnityEngine;
+
+[Serializable]
+public class inimigoArea : MonoBehaviour
+{
+	public int inimigovida;
+	public bool podeatacar;
+	public int enemiesmortos;
+	public GameObject explosao;
+	public GameObject Kiblast;
+	public GameObject Attack;
+	public GameObject target;
+	public bool atacando;
+	public bool leghtchangeposition;
+	public bool olharplayer;
+	public Vector3 ab;
+	public Transform Player;
+	public GameObject Playerr;
+	public Transform myTransform;
+	public float destinationDistance;
+	public Vector3 destinationPosition;
+	public float moveSpeed;
+	public float x;
+	public float xx;
+	public float z;
+	public Vector3 loc;
+	public bool ataque;
+	public bool attackanim;
+	public bool ball;
+	public bool anadardirPlayer;
+	public GameObject[] EspCoinPrefabs;
+
+	public virtual void Awake()
 	{
 		Playerr = GameObject.FindGameObjectWithTag("Player");
 		// The collider stays off until active re-enables it a second later, so no trigger or

@@ -2,7 +2,22 @@
  * Draws labelText with myStyle on every GUI pass, also in edit mode. x and y are scaled by dif,
  * and w and h are fractions of the screen.
  */
-using System; using UnityEngine; [Serializable][ExecuteInEditMode] public class levtext : MonoBehaviour { public string labelText; public GUIStyle myStyle; public Texture texture; public float x; public float y; public float w; public float h; public float dif; public levtext()
+using System;
+using UnityEngine;
+
+[Serializable][ExecuteInEditMode]
+public class levtext : MonoBehaviour
+{
+	public string labelText;
+	public GUIStyle myStyle;
+	public Texture texture;
+	public float x;
+	public float y;
+	public float w;
+	public float h;
+	public float dif;
+
+	public levtext()
 	{
 		labelText = string.Empty;
 		myStyle = new GUIStyle();
