@@ -146,8 +146,7 @@ animation.Play("enemi_Andar");
 z = rigidbody.velocity.z;
 if(ball)
 {
-	Vector3 baseVec = rigidbody.velocity.normalized * moveSpeed * 3;
-	rigidbody.velocity = baseVec;
+	rigidbody.velocity = rigidbody.velocity.normalized * moveSpeed * 3;
 }
 	if(rigidbody.velocity == Vector3.zero)
     {
