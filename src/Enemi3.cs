@@ -76,8 +76,8 @@ public class Enemi3 : MonoBehaviour
         }
         if (inimigovida == 0)
         {
-            GameObject go = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
-            Instantiate(go, transform.position, transform.rotation);
+            GameObject CoinPrefab = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
+            Instantiate(CoinPrefab, transform.position, transform.rotation);
             MenosVida();
             Destroy(gameObject);
         }

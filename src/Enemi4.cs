@@ -104,9 +104,9 @@ public class Enemi4 : MonoBehaviour{
 			moveSpeed = 0.1f;
 		}
 		if (inimigovida == 0) {
-				GameObject apc = EspCoinPrefabs [Random.Range (0, EspCoinPrefabs.Length)];
+				GameObject CoinPrefab = EspCoinPrefabs [Random.Range (0, EspCoinPrefabs.Length)];
 				//criar moedas
-				Instantiate (apc, transform.position, transform.rotation);
+				Instantiate (CoinPrefab, transform.position, transform.rotation);
 				MenosVida ();
 				Destroy (gameObject);
 		} 

@@ -106,9 +106,9 @@ public class EnemiRed : MonoBehaviour{
 			moveSpeed = 0.1f;
 		}
 		if (inimigovida == 0) {
-				GameObject apc = EspCoinPrefabs [Random.Range (0, EspCoinPrefabs.Length)];
+				GameObject CoinPrefab = EspCoinPrefabs [Random.Range (0, EspCoinPrefabs.Length)];
 				//criar moedas
-				Instantiate (apc, transform.position, transform.rotation);
+				Instantiate (CoinPrefab, transform.position, transform.rotation);
 				MenosVida ();
 				Destroy (gameObject);
 		} 

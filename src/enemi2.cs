@@ -67,8 +67,8 @@ public class enemi2 : MonoBehaviour
         if (attackanim == true) moveSpeed = 0.01f;
         if (inimigovida == 0)
         {
-            GameObject go = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
-            Instantiate(go, transform.position, transform.rotation);
+            GameObject CoinPrefab = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
+            Instantiate(CoinPrefab, transform.position, transform.rotation);
             MenosVida();
             Destroy(gameObject);
         }

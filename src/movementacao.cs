@@ -321,18 +321,18 @@ public class movementacao : MonoBehaviour
     public virtual Vector2 GetConstrainedPosition(Vector2 midPoint, Vector2 endPoint)
     {
         dist = Vector2.Distance(midPoint, endPoint);
-        Vector2 rz;
+        Vector2 pos;
         if (Vector2.Distance(midPoint, endPoint) > maxDistance)
         {
             dirVector = endPoint - midPoint;
             dirVector.Normalize();
-            rz = ((dirVector * maxDistance) + midPoint);
+            pos = ((dirVector * maxDistance) + midPoint);
         }
         else
         {
-            rz = endPoint;
+            pos = endPoint;
         }
-        return rz;
+        return pos;
     }
 
     public virtual void OnCollisionEnter(Collision collision)

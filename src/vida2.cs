@@ -44,7 +44,7 @@ public class vida2 : UnityEngine.MonoBehaviour
 	public virtual void Start()
 	{
 		this.maiscoracao(this.Quantcoracao);
-		this.m();
+		this.criarcoracoes();
 	}
 
 	public virtual void Update()
@@ -88,7 +88,7 @@ public class vida2 : UnityEngine.MonoBehaviour
 	{
 	}
 
-	public virtual void m()
+	public virtual void criarcoracoes()
 	{
 		UnityEngine.Object.Instantiate(this.coracaoprefab, new UnityEngine.Vector3(0.050f, 0.900f, 0), this.transform.rotation);
 		UnityEngine.Object.Instantiate(this.coracaoprefab1, new UnityEngine.Vector3(0.050f, 0.900f, 0), this.transform.rotation);
