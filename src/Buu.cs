@@ -670,7 +670,7 @@ public class Buu: MonoBehaviour{
 	public bool Mouse;
 	
 	public Vector3 vel;
-	public Vector3 velocidadeVec = new Vector3(0,0,0);
+	public Vector3 velocidadeVec = Vector3.zero;
 	public float Velocidade;
 
 	public bool charge;

@@ -236,7 +236,7 @@ public class inimigoArea : MonoBehaviour
 		// Spawns one random coin at height 7 and an explosion at height 5, then saves the count
 		// plus one.
 		GameObject prefab = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)] as GameObject;
-		UnityEngine.Object.Instantiate(prefab, new Vector3(transform.position.x, 7, transform.position.z), Quaternion.Euler(0, 0, 0));
+		UnityEngine.Object.Instantiate(prefab, new Vector3(transform.position.x, 7, transform.position.z), Quaternion.identity);
 		UnityEngine.Object.Instantiate(explosao, new Vector3(transform.position.x, 5, transform.position.z), transform.rotation);
 		enemiesmortos++;
 		PlayerPrefs.SetInt("inimigosmortos", enemiesmortos);

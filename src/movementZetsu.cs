@@ -252,7 +252,7 @@ public class movementZetsu : MonoBehaviour
     public virtual void MenosVida()
     {
         GameObject prefab = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
-        Instantiate(prefab, new Vector3(GetComponent<Transform>().position.x, 7, GetComponent<Transform>().position.z), Quaternion.Euler(0, 0, 0));
+        Instantiate(prefab, new Vector3(GetComponent<Transform>().position.x, 7, GetComponent<Transform>().position.z), Quaternion.identity);
         Instantiate(explosaoninja, new Vector3(GetComponent<Transform>().position.x, 5, GetComponent<Transform>().position.z), transform.rotation);
         enemiesmortos += 1;
         PlayerPrefs.SetInt("inimigosmortos", enemiesmortos);

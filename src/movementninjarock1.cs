@@ -443,7 +443,7 @@ public void finalconfusion()
 	{
 			GameObject explosionRotationRandom = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
 			
-			Instantiate(explosionRotationRandom, new Vector3(transform.position.x, 7, transform.position.z), Quaternion.Euler(0, 0, 0));
+			Instantiate(explosionRotationRandom, new Vector3(transform.position.x, 7, transform.position.z), Quaternion.identity);
 			
 			
 			

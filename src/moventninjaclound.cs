@@ -376,7 +376,7 @@ public void MenosVida()
 	{
 			GameObject explosionRotationRandom = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];
 			
-			Instantiate(explosionRotationRandom, new Vector3(transform.position.x, 7, transform.position.z), Quaternion.Euler(0, 0, 0));
+			Instantiate(explosionRotationRandom, new Vector3(transform.position.x, 7, transform.position.z), Quaternion.identity);
 			
 			Instantiate(explosaoninja, new Vector3(transform.position.x, 5, transform.position.z), transform.rotation);
 			
